@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+public class GG : MonoBehaviour {
+
+
+	void Start () {
+		StartCoroutine(NewLoadBGElement());
+	}
+
+	
+	IEnumerator NewLoadBGElement() {
+		
+		string path = Application.dataPath + "Bundle/CITY";
+		
+		AssetBundle ab = new AssetBundle();
+		AssetBundleRequest abr = ab.LoadAsync(path,typeof(GameObject));
+		yield return abr;
+		
+		GameObject newCube = Instantiate(abr.asset) as GameObject;
+		
+	}
+	
+
+}

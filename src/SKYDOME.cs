@@ -1,0 +1,18 @@
+/*
+ * Moves the sky dome onto the camera position every frame, keeping it centred on the view.
+ */
+using UnityEngine;
+
+public class SKYDOME : MonoBehaviour 
+{
+	public Transform CAMERA;
+	
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+		transform.position = new Vector3(CAMERA.transform.position.x,CAMERA.transform.position.y,CAMERA.transform.position.z);
+	}
+}

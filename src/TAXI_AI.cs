@@ -1,0 +1,690 @@
+using UnityEngine;
+
+public class TAXI_AI : MonoBehaviour {
+
+	public GameObject GAME_WIN_WIN;
+	public GameObject WIN_GAME_OK;
+	public GameObject AMBIENT_DAY;
+	public GameObject AMBIENT_NIGHT;
+	public GameObject AMBIENT_DAY2;
+	
+	public GameObject THIEF_WINDOW;
+	public GameObject THIED_WINDOW_OK;
+	
+	public GameObject CLOCK2;
+	public GameObject POLICE_PREFAB;
+	public static int ADD_NASTROY2;
+	public GameObject THIEF_DONE_WIN;
+	public GameObject THIEF_DONE_OK;
+	public GameObject THIEF_TEXT;
+	
+	public GameObject THIEF;
+	public GameObject THIEF_WIN;
+	public GameObject THIEF_WIN_OK;
+	
+	public static int THIEF_MODE;
+	public static int THIEF_FALIED;
+	public static int THIEF_MONEY;
+	int thief_tutorial;
+	public AudioClip THIEF_SND;
+	
+	public GameObject TIME_BONUS_OBJ;
+	public static int TIME_BONUS_ACTIVE;
+	public static int TIME_BONUS_SCORE;
+	
+	
+	float KK;
+	int TOTAL;
+	int XP_ADD;
+	int ROAD_MONEY;
+	
+	public static int CLIENT_STATUS_MONEY;
+	
+	int SND_2_PLAY;
+	
+	public GameObject CLIENT_STATUS_OBJ;
+	public GameObject TIME_OBJ;
+	public GameObject XP_OBJ;
+	public GameObject TOTAL_OBJ;
+	
+	public static int LEVEL_IP;
+	
+	public GameObject ROAD_TYPE_1;
+	public GameObject ROAD_TYPE_2;
+	public GameObject ROAD_TYPE_3;
+	public GameObject ROAD_TYPE_4;
+	public GameObject ROAD_TYPE_5;
+	
+	public GameObject TOTAL_COST;
+	public GameObject ROAD_COST;
+	public GameObject CLIENT_STATUS_COST;
+	public GameObject XP_COST;
+	public GameObject TIME_BONUS;
+	public GameObject TIME_BONUS_COST;
+	
+	public GameObject TAXI_COMPLETE;
+	public GameObject TAXI_COMPLETE_OK;
+	
+	public static int COMPLETE_WIN;
+	public AudioClip LEVEL_UP;
+	
+	public static int CLIENT_ESC;
+	public GameObject CLIENT_ESCAPE;
+	public GameObject CLIENT_ESCAPE_OK;
+	public GameObject STATUS_CLIENT;
+	
+	public GameObject LEVEL_TEXT;
+	public GameObject LEVEL_;
+	
+	public static float new_CLIENT_SMS;
+	
+	public AudioClip ENGINE;
+	public AudioClip SMS;
+	public AudioClip OK_SOUND;
+	public AudioClip ESCPAE;
+	public AudioClip WIN_SND;
+	
+	public GameObject NEW_CLIENT_MESSAGE;
+	public GameObject MOBILE_GUI;
+	public GameObject WAYPOINTS;
+	
+	public GameObject BENZIN_EMPTY;
+	public GameObject BENZIN_OK;
+	
+	public GameObject PASSENEGRS;
+	public GameObject PASSENEGRS2;
+	public GameObject PASSENEGRS3;
+	public GameObject PASSENEGRS4;
+	public GameObject PASSENEGRS5;
+	public GameObject PASSENEGRS6;
+	public GameObject PASSENEGRS7;
+	public GameObject PASSENEGRS8;
+	public GameObject PASSENEGRS9;
+	public GameObject PASSENEGRS10;
+	
+	public static int COMPLETE_TAXI;
+	
+	public static int WIN_ALPHA;
+	public GameObject ALPHA;
+	public static float ALPHA2;
+	public GameObject ALPHA_WIN;
+	public static float ALPHA_WIN2;
+	
+	void Awake(){
+		int PDT = PlayerPrefs.GetInt("PLAYER_DATA");
+		if (PDT == 0){
+		PlayerPrefs.SetInt("CONTINUE",0);
+		PlayerPrefs.SetInt("WIN",0);
+		PlayerPrefs.SetInt("MONEY",100);
+		PlayerPrefs.SetInt("FUEL",100);
+		PlayerPrefs.SetInt("CAR",1);
+		PlayerPrefs.SetInt("LEVEL",1);
+		PlayerPrefs.SetInt("CURRENT_PROGRESS",0);
+		PlayerPrefs.SetInt("PLAYER_DATA",1);
+		PlayerPrefs.SetFloat("TIME",7);
+		
+		PlayerPrefs.SetInt("HOUSE_2",0);
+		PlayerPrefs.SetInt("HOUSE_3",0);
+		
+		PlayerPrefs.SetInt("TAXI_BUYED",0);
+		
+		PlayerPrefs.SetInt("WEATHER_STATUS",0);
+		
+		PlayerPrefs.SetInt("TAKSIST_1",0);
+		PlayerPrefs.SetInt("TAKSIST_2",0);
+		PlayerPrefs.SetInt("TAKSIST_3",0);
+		PlayerPrefs.SetInt("TAKSIST_4",0);
+		PlayerPrefs.SetInt("TAKSIST_5",0);
+		PlayerPrefs.SetInt("TAKSIST_6",0);
+		PlayerPrefs.SetInt("TAKSIST_7",0);
+		PlayerPrefs.SetInt("TAKSIST_8",0);
+		PlayerPrefs.SetInt("TAKSIST_9",0);
+		PlayerPrefs.SetInt("TAKSIST_10",0);
+		PlayerPrefs.SetInt("TAKSIST_11",0);
+		PlayerPrefs.SetInt("TAKSIST_12",0);
+		PlayerPrefs.SetInt("TAKSIST_13",0);
+		PlayerPrefs.SetInt("TAKSIST_14",0);
+		PlayerPrefs.SetInt("TAKSIST_15",0);
+		TAKSIST_BABLO = 0;
+		ALL_BABLO = 0;
+		
+		MONEY = 100;
+		FUEL = CURRENT_BENZIN;
+		CURRENT_CAR = 1;
+		CURRENT_LEVEL = 1;
+		CURRENT_PROGRESS = 0;
+		
+		TOD_Sky.HOUR = 7;
+		
+		}
+		
+		TAXI_BUYED = PlayerPrefs.GetInt("TAXI_BUYED");
+		MONEY = PlayerPrefs.GetInt("MONEY");
+		FUEL = PlayerPrefs.GetInt("FUEL");
+		CURRENT_CAR = PlayerPrefs.GetInt("CAR");
+		CURRENT_LEVEL = PlayerPrefs.GetInt("LEVEL");
+		CURRENT_PROGRESS = PlayerPrefs.GetInt("CURRENT_PROGRESS");
+		
+		TOD_Sky.HOUR = PlayerPrefs.GetFloat("TIME");
+		
+		WIN_GAME = PlayerPrefs.GetInt("WIN");
+		
+		TIMER_LEVELSHOW = 5;
+		
+		CURRENT_BENZIN = FUEL;
+		
+	}
+	
+	void Start () {
+		
+		if(Menu.LIGHTS == 1){ LIGHTS_MESH.SetActive(true);}
+		else{LIGHTS_MESH.SetActive(false);}
+		
+		if(Menu.TRAFFIC == 0){TRAFFIC_LOW.SetActive(true); TRAFFIC_MED.SetActive(false); TRAFFIC_HIGH.SetActive(false); }
+		
+		if(Menu.TRAFFIC == 1){TRAFFIC_LOW.SetActive(false); TRAFFIC_MED.SetActive(true); TRAFFIC_HIGH.SetActive(false); }
+		
+		if(Menu.TRAFFIC == 2){TRAFFIC_LOW.SetActive(false); TRAFFIC_MED.SetActive(false); TRAFFIC_HIGH.SetActive(true); }
+		
+		if(Menu.POST_FX == 1){PCSCRIPT.enabled = true; }
+		if(Menu.POST_FX == 0){PCSCRIPT.enabled = false; }
+		
+		ENGINE_START_DELAY = 0;
+		
+		CarControllerV2.canControls = true;
+		
+		Screen.sleepTimeout = -1;
+		
+		TAKSIST1 = PlayerPrefs.GetInt("TAKSIST_1");
+		TAKSIST2 = PlayerPrefs.GetInt("TAKSIST_2");
+		TAKSIST3 = PlayerPrefs.GetInt("TAKSIST_3");
+		TAKSIST4 = PlayerPrefs.GetInt("TAKSIST_4");
+		TAKSIST5 = PlayerPrefs.GetInt("TAKSIST_5");
+		TAKSIST6 = PlayerPrefs.GetInt("TAKSIST_6");
+		TAKSIST7 = PlayerPrefs.GetInt("TAKSIST_7");
+		TAKSIST8 = PlayerPrefs.GetInt("TAKSIST_8");
+		TAKSIST9 = PlayerPrefs.GetInt("TAKSIST_9");
+		TAKSIST10 = PlayerPrefs.GetInt("TAKSIST_10");
+		TAKSIST11 = PlayerPrefs.GetInt("TAKSIST_11");
+		TAKSIST12 = PlayerPrefs.GetInt("TAKSIST_12");
+		TAKSIST13 = PlayerPrefs.GetInt("TAKSIST_13");
+		TAKSIST14 = PlayerPrefs.GetInt("TAKSIST_14");
+		TAKSIST15 = PlayerPrefs.GetInt("TAKSIST_15");
+		
+		PlayerPrefs.SetInt("WEATHER_STATUS",0);
+		
+		WEATHER_STATUS = PlayerPrefs.GetInt("WEATHER_STATUS");
+		Check = 0;
+		COMPLETE_WIN = 0;
+		new_CLIENT_SMS = 0;
+		COMPLETE_TAXI = 1;
+		WEATHER_STATUS = 0;
+		Application.targetFrameRate = 50;
+		FF = PlayerPrefs.GetInt("START");
+		
+	}
+	
+	public static int TAKSIST_BABLO;
+	public static int ALL_BABLO;
+	public static int HIRED;
+	float NEW_OPLATA_float;
+	int SHOW_OPLATA;
+	
+	public static float ENGINE_START_DELAY;
+	
+	int Check;
+	
+	RaycastHit hit;
+	
+	int FF;
+	
+	void Update () {
+		bool MYBOOL = true;
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == FIRTS_OKAY){
+				PlayerPrefs.SetInt("START",1);
+				WAYPOINTS.SetActive(true);
+				MOBILE_GUI.SetActive(true);
+				FIRTS.SetActive(false);
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+			}
+		} 
+		}
+		
+		
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == WIN_GAME_OK){
+				WAYPOINTS.SetActive(true);
+				MOBILE_GUI.SetActive(true);
+				GAME_WIN_WIN.SetActive(false);
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+			}
+		} 
+		}
+		
+		if (ENGINE_START_DELAY > 0.2f){ENGINE_START_DELAY -= Time.deltaTime; if (ENGINE_START_DELAY < 0.3f){ENGINE_START_DELAY = 0; CarControllerV2.canControls = false;}}
+		
+		if (CarControllerV2.canControls == MYBOOL && ENGINE_START_DELAY == 0 && CarControllerV2.motorInput != 0)
+		{AudioSource.PlayClipAtPoint(ENGINE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); ENGINE_START_DELAY = 1;}
+		
+		if (SHOW_OPLATA == 1 && NEW_OPLATA_float < 0.2f){SHOW_OPLATA = 0; 
+		TIMER_LEVELSHOW = 0; new_CLIENT_SMS = 0;
+		NEW_OPLATA_float = 5; NEW_OPLATA.SetActive(true); AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); MONEY += TAKSIST_BABLO;}
+		if (NEW_OPLATA_float > 0){TIMER_LEVELSHOW = 0; NEW_OPLATA_float -= Time.deltaTime; NEW_OPLATA.SetActive(true); if (NEW_OPLATA_float < 0.2f){NEW_OPLATA.SetActive(false);}}
+		
+		if (new_CLIENT_SMS > 0 && NEW_OPLATA_float < 0.2f){TIMER_LEVELSHOW = 0; new_CLIENT_SMS -= Time.deltaTime; NEW_CLIENT_MESSAGE.SetActive(true); if (new_CLIENT_SMS < 0.2f){NEW_CLIENT_MESSAGE.SetActive(false);}}
+		
+		if (FUEL < 1 && ZAPRAVKA.in_station == 0){WAYPOINTS.SetActive(false); CarControllerV2.motorInput = 0; BENZIN_EMPTY.SetActive(true); MOBILE_GUI.SetActive(false);}
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == CLIENT_ESCAPE_OK){
+				CLIENT_ESCAPE.SetActive(false);
+				COMPLETE_TAXI = 1;
+				TIME_BONUS_ACTIVE = 0;
+				MOBILE_GUI.SetActive(true);
+				CLIENT_ESC = 0;
+				WAYPOINTS.SetActive(true);
+				SND_2_PLAY = 0;
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+			}
+		} 
+		}
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == THIED_WINDOW_OK){
+				thief_tutorial = 2;
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				WAYPOINTS.SetActive(true);
+				MOBILE_GUI.SetActive(true);
+				THIEF_WINDOW.SetActive(false);
+			}
+		} 
+		}
+
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == BENZIN_OK){
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				MOBILE_GUI.SetActive(true);
+				BENZIN_EMPTY.SetActive(false);
+				ZAPRAVKA.BUY_OIL = 99;
+				MONEY -= 200;
+			WAYPOINTS.SetActive(true);}
+		} 
+		}
+
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == THIEF_WIN_OK){
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				MOBILE_GUI.SetActive(true);
+				WAYPOINTS.SetActive(true);
+				THIEF_WIN.SetActive(false);
+				
+				MOBILE_GUI.SetActive(true);
+				WAYPOINTS.SetActive(true);
+				THIEF_WIN.SetActive(false);
+				COMPLETE_WIN = 0;
+				
+				THIEF_DONE_WIN.SetActive(false);
+				THIEF_FALIED = 0;
+				THIEF_MODE = 0;
+				thief_tutorial = 0;
+				MONEY+=300;
+				COMPLETE_TAXI = 1;
+				WIN_ALPHA = 1;
+				thief_tutorial = 0;
+				return;}
+		} 
+		}
+
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == THIEF_DONE_OK){
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				MOBILE_GUI.SetActive(true);
+				WAYPOINTS.SetActive(true);
+				THIEF_WIN.SetActive(false);
+				THIEF_DONE_WIN.SetActive(false);
+				THIEF_FALIED = 0;
+				THIEF_MODE = 0;
+				thief_tutorial = 0;
+				MONEY -= THIEF_MONEY;
+				COMPLETE_TAXI = 1;
+				WIN_ALPHA = 1;
+			}
+		} 
+		}
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+		
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if (Physics.Raycast (ray,out hit)){
+			if (hit.collider.gameObject == TAXI_COMPLETE_OK){
+				TIME_BONUS_ACTIVE = 0;
+				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				Check = 0;
+				TaxiMode.taxi_Control = false;
+				ROAD_TYPE_1.SetActive(false);
+				ROAD_TYPE_2.SetActive(false);
+				ROAD_TYPE_3.SetActive(false);
+				ROAD_TYPE_4.SetActive(false);
+				ROAD_TYPE_5.SetActive(false);
+				CLIENT_STATUS_OBJ.SetActive(false);
+				TIME_OBJ.SetActive(false);
+				XP_OBJ.SetActive(false);
+				TOTAL_OBJ.SetActive(false);
+				
+				TIME_BONUS_ACTIVE = 0;
+				
+				TOTAL_COST.SetActive(false);
+				ROAD_COST.SetActive(false);
+				
+				CLIENT_STATUS_COST.SetActive(false);
+				XP_COST.SetActive(false);
+				
+				TAXI_COMPLETE.SetActive(false);
+				MOBILE_GUI.SetActive(true);
+				WAYPOINTS.SetActive(true);
+				COMPLETE_WIN = 0;
+				
+				TIMER_LEVELSHOW = 5;
+				
+			}
+		} 
+		}
+		
+		if (ALPHA2>0){ALPHA.GetComponent<SpriteRenderer>().color = new Color(0f,0f,0f,ALPHA2); ALPHA2-= 0.01f;}
+		
+		if (ALPHA_WIN2>0){ALPHA_WIN.GetComponent<SpriteRenderer>().color = new Color(0f,255f,0f,ALPHA_WIN2); ALPHA_WIN2-= 0.01f;}
+		
+		if (PASSENGER_AI.ALP == 1){LEVEL_.SetActive(false); STATUS_CLIENT.SetActive(true); TIMER_LEVELSHOW = 0; ALPHA2 = 1; ALPHA.GetComponent<SpriteRenderer>().color = new Color(0f,0f,0f,ALPHA2); PASSENGER_AI.ALP = 0;}
+		
+		if (CLIENT_ESC == 1 || COMPLETE_WIN == 1){CarControllerV2.motorInput = 0;}
+		if (WEATHER_STATUS < 2){if (RAIN_AI.RAIN_GO == 0){if (TOD_Sky.HOUR > 7 && TOD_Sky.HOUR < 18){AMBIENT_DAY2.SetActive(false); AMBIENT_DAY.SetActive(true); AMBIENT_NIGHT.SetActive(false);} else{AMBIENT_DAY2.SetActive(false); AMBIENT_DAY.SetActive(false); AMBIENT_NIGHT.SetActive(true);}}}
+		else{AMBIENT_DAY.SetActive(false); AMBIENT_NIGHT.SetActive(false); AMBIENT_DAY2.SetActive(true);}
+		
+		if (Time.frameCount %25 == 0){
+			if (FF == 0){
+				FF = 1;
+				WAYPOINTS.SetActive(false);
+				MOBILE_GUI.SetActive(false);
+				FIRTS.SetActive(true);
+			}
+			
+			if (WIN_GAME == 1 && TAXI_SERVICE.in_service == 0){WAYPOINTS.SetActive(false); MOBILE_GUI.SetActive(false); AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); PlayerPrefs.SetInt("WIN",2); WIN_GAME = 2; GAME_WIN_WIN.SetActive(true);}
+			
+			if (THIEF_FALIED == 2){THIEF_WIN.SetActive(true);THIEF_DONE_WIN.SetActive(false);
+				THIEF_FALIED = 0;
+				THIEF_MODE = 0;
+				thief_tutorial = 0;
+				COMPLETE_TAXI = 1;
+				WIN_ALPHA = 1;
+				return;
+				
+			}
+			
+			if (THIEF_MODE == 1){
+				if(THIEF_FALIED == 1){
+					THIEF_TEXT.GetComponent<TextMesh>().text = "-"+THIEF_MONEY+" $";
+					THIEF_DONE_WIN.SetActive(true);
+					MOBILE_GUI.SetActive(false);WAYPOINTS.SetActive(false);
+				}
+				if (thief_tutorial == 2){CLOCK2.SetActive(true);}
+				if (thief_tutorial == 0){
+					GameObject CLONE = Instantiate(POLICE_PREFAB, new Vector3(-95.92651f ,10.06431f,71.81604f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(90f,178.9734f,0f);
+					ALPHA2 = 1;
+					thief_tutorial = 1;
+					MOBILE_GUI.SetActive(false);WAYPOINTS.SetActive(false);
+					AudioSource.PlayClipAtPoint(THIEF_SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+					THIEF.SetActive(true);
+					THIEF_WINDOW.SetActive(true);
+				}
+				THIEF.SetActive(true);
+			}else{CLOCK2.SetActive(false);THIEF.SetActive(false);}
+			
+			if (LEVEL_IP == 1){AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); ALPHA_WIN2 = 0.5f; CURRENT_LEVEL++; CURRENT_PROGRESS = 0; LEVEL_IP = 0;}
+			
+			if (TOD_Sky.HOUR > 23 && TOD_Sky.HOUR < 23.02 && TAXI_BUYED == 1 && SHOW_OPLATA == 0 && COMPLETE_TAXI == 1){
+				SHOW_OPLATA = 1;
+				NEW_OPLATA_TEXT.GetComponent<TextMesh>().text = "+ "+TAKSIST_BABLO+" $";
+			}
+			
+			if (TIME_BONUS_ACTIVE == 1){TIME_BONUS_OBJ.GetComponent<AudioSource>().mute = false; TIME_BONUS_OBJ.SetActive(true);}
+			else{TIME_BONUS_OBJ.GetComponent<AudioSource>().mute = true; TIME_BONUS_OBJ.SetActive(false);}
+			
+			if (COMPLETE_WIN == 1){
+				if(TIME_BONUS_ACTIVE == 1){TIME_BONUS_COST.GetComponent<TextMesh>().text = TIME_BONUS_SCORE+" $";}
+				
+				KK += Time.deltaTime*30;
+				
+				if (KK > 1 && !CLIENT_STATUS_OBJ.activeInHierarchy){CLIENT_STATUS_OBJ.SetActive(true);}
+				if (KK > 2 && !TIME_OBJ.activeInHierarchy){TIME_OBJ.SetActive(true);}
+				if (KK > 3 && !XP_OBJ.activeInHierarchy){XP_OBJ.SetActive(true);}
+				if (KK > 4 && !TOTAL_OBJ.activeInHierarchy){TOTAL_OBJ.SetActive(true);}
+				
+				if (Check == 0){
+				Check = 1;
+				
+				TIME_BONUS_ACTIVE = 0;
+				
+				if (CURRENT_CAR < 4){
+				ROAD_MONEY = Random.Range(200,300);
+				print ("ECONOM");
+				ROAD_TYPE_1.SetActive(true);
+				ROAD_TYPE_2.SetActive(false);
+				ROAD_TYPE_3.SetActive(false);
+				ROAD_TYPE_4.SetActive(false);
+				ROAD_TYPE_5.SetActive(false);
+				}else if (CURRENT_CAR > 3 && CURRENT_CAR < 6){
+				print ("STANDART");	
+				ROAD_TYPE_1.SetActive(false);
+				ROAD_TYPE_2.SetActive(true);
+				ROAD_TYPE_3.SetActive(false);
+				ROAD_TYPE_4.SetActive(false);
+				ROAD_TYPE_5.SetActive(false);
+				ROAD_MONEY = Random.Range(300,400);
+				}else if (CURRENT_CAR > 5 && CURRENT_CAR < 8){
+				print ("SPORT");	
+				ROAD_TYPE_1.SetActive(false);
+				ROAD_TYPE_2.SetActive(false);
+				ROAD_TYPE_3.SetActive(true);
+				ROAD_TYPE_4.SetActive(false);
+				ROAD_TYPE_5.SetActive(false);	
+				ROAD_MONEY = Random.Range(400,500);
+				}else if (CURRENT_CAR == 8){
+				print ("BUISNESS");
+				ROAD_TYPE_1.SetActive(false);
+				ROAD_TYPE_2.SetActive(false);
+				ROAD_TYPE_3.SetActive(false);
+				ROAD_TYPE_4.SetActive(true);
+				ROAD_TYPE_5.SetActive(false);
+				ROAD_MONEY = Random.Range(500,600);
+				}else if (CURRENT_CAR == 9){
+				ROAD_TYPE_1.SetActive(false);
+				ROAD_TYPE_2.SetActive(false);
+				ROAD_TYPE_3.SetActive(false);
+				ROAD_TYPE_4.SetActive(false);
+				ROAD_TYPE_5.SetActive(true);
+				print ("ELITE");
+				ROAD_MONEY = Random.Range(600,800);
+				}
+				
+				XP_ADD = Random.Range(20,35);
+				ROAD_COST.GetComponent<TextMesh>().text = ROAD_MONEY+" $";
+				CLIENT_STATUS_COST.GetComponent<TextMesh>().text = CLIENT_STATUS_MONEY+" $";
+				XP_COST.GetComponent<TextMesh>().text = XP_ADD+" XP";
+				TOTAL = ROAD_MONEY+CLIENT_STATUS_MONEY + TIME_BONUS_SCORE;
+				TOTAL_COST.GetComponent<TextMesh>().text = TOTAL+" $ + "+XP_ADD+" XP";
+				CURRENT_PROGRESS += XP_ADD;
+				if (CURRENT_PROGRESS > 100){CURRENT_PROGRESS = 100;}
+				MONEY += TOTAL;
+				}
+				
+				TOTAL_COST.SetActive(true);
+				ROAD_COST.SetActive(true);
+				
+				CLIENT_STATUS_COST.SetActive(true);
+				XP_COST.SetActive(true);
+				
+				MOBILE_GUI.SetActive(false);
+				WAYPOINTS.SetActive(false);
+				
+				TAXI_COMPLETE.SetActive(true);
+			}
+			
+			if(CLIENT_ESC == 1){
+				
+				if (SND_2_PLAY == 0){SND_2_PLAY = 1; AudioSource.PlayClipAtPoint(ESCPAE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				
+			CLIENT_ESCAPE.SetActive(true);
+			MOBILE_GUI.SetActive(false);
+			WAYPOINTS.SetActive(false);
+			}
+			
+			if (TIMER_LEVELSHOW > 0){TIMER_LEVELSHOW -= Time.deltaTime*10; LEVEL_.SetActive(true); if(Application.loadedLevel != 2){LEVEL_TEXT.GetComponent<TextMesh>().text = "LEVEL: "+CURRENT_LEVEL;}else{LEVEL_TEXT.GetComponent<TextMesh>().text = "Уровень: "+CURRENT_LEVEL;} if (TIMER_LEVELSHOW < 2){TIMER_LEVELSHOW = 0;}}else{LEVEL_.SetActive(false);}
+			
+			if (CURRENT_PROGRESS > 99){CURRENT_PROGRESS = 0; CURRENT_LEVEL++;}
+			
+			if (FUEL > 100){FUEL = 100;}
+			if(FUEL > 50){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(0f,255f,0f,0.9f); FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
+			if(FUEL < 51 && FUEL > 25){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255f,200f,0f,0.9f);FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
+			if(FUEL < 26){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255f,0f,0f,0.9f);FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
+			
+			if (TOD_Sky.HOUR > 12 && TOD_Sky.HOUR < 24){TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" PM";} 
+			else{TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" AM";}
+			
+			if (Application.loadedLevel == 2){
+				if (TOD_Sky.HOUR > 12 && TOD_Sky.HOUR < 24){TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" ПП";} 
+				else{TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" ДП";}
+			}
+			
+			MONEYS.GetComponent<TextMesh>().text = MONEY+" $";
+			
+			if(MONEY > 0){MONEYS.GetComponent<TextMesh>().color = new Color (0,255,0,245);} else{MONEYS.GetComponent<TextMesh>().color = new Color (200,0,0,245);}
+			
+			if (COMPLETE_TAXI == 1 && THIEF_MODE == 0){STATUS_CLIENT.SetActive(false);
+				if (WIN_ALPHA == 1){AudioSource.PlayClipAtPoint(WIN_SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+					
+					ALPHA_WIN2 = 0.5f;
+					WIN_ALPHA = 0;
+				}
+				
+				if (TOD_Sky.HOUR > 6 && TOD_Sky.HOUR < 22){RR = Random.Range(0,100);}
+				else{RR = Random.Range(0,200);}
+				
+				if(RR == 1 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				}
+				if(RR == 2 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS2, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 3 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS3, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 4 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS4, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 5 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS5, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 6 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS6, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 7 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS7, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 8 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS8, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 9 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS9, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if(RR == 10 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				GameObject CLONE = Instantiate(PASSENEGRS10, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+			}
+		}
+	}
+	
+	int TAKSIST1;
+	int TAKSIST2;
+	int TAKSIST3;
+	int TAKSIST4;
+	int TAKSIST5;
+	int TAKSIST6;
+	int TAKSIST7;
+	int TAKSIST8;
+	int TAKSIST9;
+	int TAKSIST10;
+	int TAKSIST11;
+	int TAKSIST12;
+	int TAKSIST13;
+	int TAKSIST14;
+	int TAKSIST15;
+	
+	int RR;
+	
+	public static int TAXI_BUYED;
+	
+	public static int MONEY;
+	public static int CURRENT_CAR;
+	public static int FUEL;
+	public static int CURRENT_LEVEL;
+	public GameObject MONEYS;
+	public GameObject FUEL_TEXT;
+	public GameObject TIME;	
+	public GameObject NEW_OPLATA;
+	public GameObject NEW_OPLATA_TEXT;
+	public static int CURRENT_PROGRESS;
+	public static int CURRENT_BENZIN;
+	public static float TIMER_LEVELSHOW;
+	public static int ADD_NASTROY;
+	public static int WIN_GAME;
+	public Vignetting PCSCRIPT;
+	public GameObject TRAFFIC_LOW;
+		public GameObject TRAFFIC_MED;
+		public GameObject TRAFFIC_HIGH;
+	public GameObject FIRTS;
+	public GameObject FIRTS_OKAY;
+	public GameObject LIGHTS_MESH;
+	
+	public static int WEATHER_STATUS;
+}
