@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PASSENGER_AI : MonoBehaviour {
+
+	public static int ALP;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WEATHER : MonoBehaviour {
+
+	public static int WEATHER_MODE;
+}

@@ -1,0 +1,40 @@
+// Runs the game's scene as the start builds it, through the start's own commands.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+	// What the run reported: sounds, objects created and destroyed, the log.
+	public static readonly List<string> Said = new List<string>();
+
+	static Game() { Engine.Said += Said.Add; }
+
+	// A new game (no saved data), first-run window closed, in the English scene unless told otherwise.
+	public static void New(int level = 1)
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("START", 1);
+		Start(level);
+	}
+
+	// A new run of the scene with whatever is saved.
+	public static void Start(int level = 1)
+	{
+		Said.Clear();
+		SceneBuilder.Build(level);
+		Run("wait 1");
+	}
+
+	public static void Run(params string[] commands)
+	{
+		foreach (string command in commands) Program.Execute(command);
+		Assert.DoesNotContain(Said, line => line.StartsWith("error"));
+	}
+
+	public static GameObject Find(string name) { return Engine.Find(name); }
+	public static bool Shown(string name) { return Engine.Find(name).activeSelf; }
+	public static string Text(string name) { return Engine.Find(name).GetComponent<TextMesh>().text; }
+}
