@@ -15,5 +15,6 @@ public class GasStationTests
 		Assert.InRange(price, 10, 24);
 		Game.Run("click ZAPRAVKIA_FILL");
 		Assert.Equal(100 - price, TAXI_AI.MONEY);
+		Assert.Equal(60, TAXI_AI.FUEL);
 	}
 }
