@@ -52,6 +52,7 @@ public static class SceneBuilder
 
 		List<GameObject> prefabs = new List<GameObject>();
 		for (int i = 1; i <= 10; i++) prefabs.Add(Prefab(i == 1 ? "PASSENEGRS" : "PASSENEGRS" + i, 3, typeof(PASSENGER_AI)));
+		prefabs[9].GetComponent<PASSENGER_AI>().THIEF = 1;
 		prefabs.Add(Prefab("POLICE_PREFAB", 5, typeof(HHH)));
 		prefabs.Add(Prefab("FOUN", 0, typeof(DESTROY_ONTIME)));
 		prefabs[11].GetComponent<DESTROY_ONTIME>().TIME = 3;
