@@ -3,8 +3,8 @@
  * GUI, then handles the pause window and the confirmation window through further clicks. Every
  * 15th frame it greys itself out and blocks pausing while shared flags show the player is at a
  * station, shop, service, home or client scene. Confirming with SURE_OK restores time and loads a
- * menu scene, with a full-screen box drawn meanwhile. PAUSE_GAME is static so other scripts can
- * read the pause state, and Start resets it on each scene load.
+ * menu scene, with a full-screen box drawn meanwhile, or quits after QUIT. PAUSE_GAME is static so
+ * other scripts can read the pause state, and Start resets it on each scene load.
  */
 using UnityEngine;
 
@@ -93,7 +93,7 @@ public class PAUSE : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray,out hit))
 		{
-		if(hit.collider.gameObject == SURE_OK)
+		if(hit.collider.gameObject == SURE_OK & quit_real == 0)
 			{
 			PAUSE_WINDOW.SetActive(false);
 			SURE_WIN.SetActive(true);
@@ -157,10 +157,11 @@ public class PAUSE : MonoBehaviour
 		if(Physics.Raycast(ray,out hit))
 			{
 				// MAIN_MENU and QUIT both swap the pause window for the confirmation window, and
-				// QUIT also sets quit_real; each button plays CLICK at a fixed world point.
+				// QUIT sets quit_real and MAIN_MENU clears it; each button plays CLICK at a fixed world point.
 				if(hit.collider.gameObject == MAIN_MENU)
 				{
 					AudioSource.PlayClipAtPoint(CLICK, new Vector3(-146f,2f,19f));
+					quit_real = 0;
 					SURE_WIN.SetActive (true);
 					PAUSE_WINDOW.SetActive (false);
 				}

@@ -13,18 +13,19 @@ static class Game
 	static Game() { Engine.Said += Said.Add; }
 
 	// A new game (no saved data), first-run window closed, in the English scene unless told otherwise.
-	public static void New(int level = 1)
+	public static void New(int level = 1, System.Action before = null)
 	{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("START", 1);
-		Start(level);
+		Start(level, before);
 	}
 
-	// A new run of the scene with whatever is saved.
-	public static void Start(int level = 1)
+	// A new run of the scene with whatever is saved; "before" runs before its first frame.
+	public static void Start(int level = 1, System.Action before = null)
 	{
 		Said.Clear();
 		SceneBuilder.Build(level);
+		before?.Invoke();
 		Run("wait 1");
 	}
 
@@ -37,4 +38,6 @@ static class Game
 	public static GameObject Find(string name) { return Engine.Find(name); }
 	public static bool Shown(string name) { return Engine.Find(name).activeSelf; }
 	public static string Text(string name) { return Engine.Find(name).GetComponent<TextMesh>().text; }
+	public static Color TextColour(string name) { return Engine.Find(name).GetComponent<TextMesh>().color; }
+	public static Color Colour(string name) { return Engine.Find(name).GetComponent<Renderer>().material.color; }
 }
