@@ -481,7 +481,7 @@ public class TAXI_AI : MonoBehaviour {
 			
 			if (LEVEL_IP == 1){AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); ALPHA_WIN2 = 0.5f; CURRENT_LEVEL++; CURRENT_PROGRESS = 0; LEVEL_IP = 0;}
 			
-			if (TOD_Sky.HOUR > 23 && TOD_Sky.HOUR < 23.02 && TAXI_BUYED == 1 && SHOW_OPLATA == 0 && COMPLETE_TAXI == 1){
+			if (TOD_Sky.HOUR > 23 && TOD_Sky.HOUR < 23.02 && TAXI_BUYED == 1 && SHOW_OPLATA == 0 && NEW_OPLATA_float < 0.2f && COMPLETE_TAXI == 1){
 				SHOW_OPLATA = 1;
 				NEW_OPLATA_TEXT.GetComponent<TextMesh>().text = "+ "+TAKSIST_BABLO+" $";
 			}
