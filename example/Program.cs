@@ -1,7 +1,7 @@
 // The start: does the host's part. Builds the game scene, then reads commands from standard input, one a
 // line, and prints what it did, each sound played and each object created or destroyed:
 //   click NAME   release the mouse over that object
-//   goto NAME    put the car on that object's place, as driving there would
+//   goto NAME    put the car on that object's place, as driving there would (one frame)
 //   gas X        the pedal, from -1 to 1
 //   wait SECONDS run the frames of that many seconds
 //   show NAME    an object: active or not, its text and colour; show CLASS.FIELD: a static's value
@@ -40,6 +40,7 @@ public static class Program
 			case "goto":
 				if (o == null) return "no object " + arg;
 				FindCar().transform.position = o.transform.position;
+				Engine.Frame();
 				return "car at " + o.name;
 			case "gas":
 				Engine.SetAxis("Vertical", float.Parse(arg, CultureInfo.InvariantCulture));
