@@ -6,14 +6,14 @@ using UnityEngine;
 [System.Serializable]
 public class Clips
 {
-    private int i;
+    private int i = -1;
 
 	public AudioClip[] clips;
 
 	public AudioClip GetClip(bool random)
     {
 		// In sequential mode, with three clips, index 2 wraps to 0. The first call returns
-		// clips[1].
+		// clips[0].
 		i = (random) ? Random.Range(0, clips.Length) : i < clips.Length - 1 ? i + 1 : 0;
         return clips[i];
     }
