@@ -45,10 +45,11 @@ public class RadioButton : MonoBehaviour
 	{
 	if(Time.frameCount % 15 == 0)
 	{
-	// Thief mode forces the radio off on every check, but the button colour is left as it was.
+	// Thief mode forces the radio off on every check and greys the button, as switching it off does.
 	if(TAXI_AI.THIEF_MODE == 1)
 	{
 	AUDIO_SOURCE.GetComponent<AudioSource> ().mute = true;
+	renderer.material.color = Color.grey;
 	RADIO_Control = false;
 	}
 	
