@@ -26,11 +26,7 @@ public class CarTests
 	[Fact]
 	public void CarStaysPutAtAnOpenStationWindowWithThePedalDown()
 	{
-		Game.New();
-		TAXI_AI.FUEL = 50;
-		Random.InitState(1);
-		Game.Run("goto ZAPRAVKA", "wait 1");
-		Assert.True(Game.Shown("ZAPRAVKIA_WIN"));
+		GasStationTests.AtOpenStation();
 		Vector3 parked = Car();
 		Game.Run("gas 1", "wait 2");
 		Assert.Equal(0, CarControllerV2.Speed);
