@@ -82,7 +82,7 @@ namespace UnityEngine
 				float thc = (float)Math.Sqrt(c.radius * c.radius - d2);
 				float t = tca - thc >= 0 ? tca - thc : tca + thc;
 				if (t < 0 || t >= hit.distance) continue;
-				hit = new RaycastHit { collider = c, distance = t, point = ray.origin + ray.direction * t };
+				hit = new RaycastHit { collider = c, distance = t };
 			}
 			return hit.collider != null;
 		}
