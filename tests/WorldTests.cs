@@ -124,15 +124,27 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void SkyDomeReflectionAndCityFollowTheScene()
+	public void SkyDomeSitsOnTheCamera()
+	{
+		Game.New();
+		Game.Find("CAMERA").transform.position = new Vector3(3, 400, 7);
+		Game.Run("wait 0.02");
+		Assert.Equal(new Vector3(3, 400, 7), Game.Find("SKYDOME").transform.position);
+	}
+
+	[Fact]
+	public void ReflectionCameraRendersIntoTheMirrorTexture()
+	{
+		Game.New();
+		Assert.Same(MirrorReflection.m_ReflectionTexture, Game.Find("REFLECTION_CAMERA").GetComponent<Camera>().targetTexture);
+		Assert.False(GL.invertCulling);
+	}
+
+	[Fact]
+	public void CityComesFromTheAssetBundle()
 	{
 		Game.New();
 		Assert.Contains("created CITY(Clone)", Game.Said);
 		Assert.NotNull(Game.Find("CITY(Clone)"));
-		Game.Find("CAMERA").transform.position = new Vector3(3, 400, 7);
-		Game.Run("wait 0.02");
-		Assert.Equal(new Vector3(3, 400, 7), Game.Find("SKYDOME").transform.position);
-		Assert.Same(MirrorReflection.m_ReflectionTexture, Game.Find("REFLECTION_CAMERA").GetComponent<Camera>().targetTexture);
-		Assert.False(GL.invertCulling);
 	}
 }
