@@ -4,7 +4,7 @@ using Xunit;
 public class GasStationTests
 {
 	// A new game with half a tank, stopped at the station on a day it is open.
-	public static void AtOpenStation()
+	internal static void AtOpenStation()
 	{
 		Game.New();
 		TAXI_AI.FUEL = 50;
