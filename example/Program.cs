@@ -19,7 +19,8 @@ public static class Program
 		int level = args.Length == 2 && args[0] == "--level" ? int.Parse(args[1]) : 1;
 		Engine.Said += Console.WriteLine;
 		SceneBuilder.Build(level);
-		Console.WriteLine("scene built, level " + level);
+		Engine.Frame();
+		Console.WriteLine("scene built and started, level " + level);
 		string line;
 		while (Engine.Ended == null && (line = Console.ReadLine()) != null)
 			if (line.Trim().Length > 0 && !line.StartsWith("#")) Console.WriteLine(Execute(line));
