@@ -4,7 +4,7 @@
 //   goto NAME    put the car on that object's place, as driving there would (one frame)
 //   gas X        the pedal, from -1 to 1
 //   wait SECONDS run the frames of that many seconds
-//   show NAME    an object: active or not, its text, colour, sound, particles; show CLASS.FIELD: a static
+//   show NAME    an object: active or not, its text, colour, sound, particles...; show CLASS.FIELD: a static
 // It ends on end of input, or when the game loads another level or quits.
 // Options: --level 2 starts the Russian scene.
 using System;
@@ -71,6 +71,8 @@ public static class Program
 		if (o.GetComponent<AudioSource>() is AudioSource a && a.mute) text += ", muted";
 		if (o.GetComponent<ParticleEmitter>() is ParticleEmitter p && (p.emit || p.maxEmission > 0)) text += (p.emit ? ", emitting" : "") + ", emission " + p.maxEmission;
 		if (o.GetComponent<Rigidbody>() is Rigidbody b) text += ", rigidbody of mass " + b.mass + " moving " + b.velocity;
+		if (o.GetComponent<TOD_Weather>() is TOD_Weather w) text += ", weather " + w.Weather;
+		if (o.GetComponent<SmoothFollow>() is SmoothFollow f) text += ", follows " + f.target1 + " at distance " + f.distance + " height " + f.height;
 		return o.name + ": " + text + ", at " + o.transform.position;
 	}
 
