@@ -156,8 +156,8 @@ public class PAUSE : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray,out hit))
 			{
-				// MAIN_MENU and QUIT both swap the pause window for the confirmation window, and
-				// QUIT sets quit_real and MAIN_MENU clears it; each button plays CLICK at a fixed world point.
+				// MAIN_MENU and QUIT both swap the pause window for the confirmation window; QUIT sets
+				// quit_real and MAIN_MENU clears it. Each button plays CLICK at a fixed world point.
 				if(hit.collider.gameObject == MAIN_MENU)
 				{
 					AudioSource.PlayClipAtPoint(CLICK, new Vector3(-146f,2f,19f));
