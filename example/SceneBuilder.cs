@@ -22,7 +22,8 @@ public static class SceneBuilder
 	static Dictionary<string, Object> named;
 	static int cell;
 
-	// A new run of the scene; level 1 is the English scene, 2 the Russian one.
+	// A new run of the scene; level 1 is the English scene, 2 the Russian one. The game's statics start
+	// from their defaults, as in a new process.
 	public static void Build(int level)
 	{
 		Engine.Reset(level);
