@@ -11,10 +11,10 @@ public class GG : MonoBehaviour {
 	
 	IEnumerator NewLoadBGElement() {
 		
-		string path = Application.dataPath + "Bundle/CITY";
+		string path = Application.dataPath + "/Bundle/CITY";
 		
-		AssetBundle ab = new AssetBundle();
-		AssetBundleRequest abr = ab.LoadAsync(path,typeof(GameObject));
+		AssetBundle ab = AssetBundle.CreateFromFile(path);
+		AssetBundleRequest abr = ab.LoadAsync("CITY",typeof(GameObject));
 		yield return abr;
 		
 		GameObject newCube = Instantiate(abr.asset) as GameObject;

@@ -387,7 +387,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     THIEF_FALIED = 0;
                     THIEF_MODE = 0;
                     thief_tutorial = 0;
-                    TAXI_AI.MONEY += 300;
+                    MONEY += 300;
                     COMPLETE_TAXI = 1;
                     WIN_ALPHA = 1;
                     thief_tutorial = 0;
@@ -412,7 +412,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     THIEF_FALIED = 0;
                     THIEF_MODE = 0;
                     thief_tutorial = 0;
-                    TAXI_AI.MONEY -= THIEF_MONEY;
+                    MONEY -= THIEF_MONEY;
                     COMPLETE_TAXI = 1;
                     WIN_ALPHA = 1;
                 }

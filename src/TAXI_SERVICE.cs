@@ -374,76 +374,91 @@ void Update () {
 					
 					if(LIST==1 && TAXI_AI.MONEY>=500 && TAKSIST1==0){
 						TAKSIST1=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-500;
 						PlayerPrefs.SetInt("TAKSIST_1",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==2 && TAXI_AI.MONEY>=800 && TAKSIST2==0){
 						TAKSIST2=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-800;
 						PlayerPrefs.SetInt("TAKSIST_2",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==3 && TAXI_AI.MONEY>=1200 && TAKSIST3==0){
 						TAKSIST3=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-1200;
 						PlayerPrefs.SetInt("TAKSIST_3",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==4 && TAXI_AI.MONEY>=1500 && TAKSIST4==0){
 						TAKSIST4=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-1500;
 						PlayerPrefs.SetInt("TAKSIST_4",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==5 && TAXI_AI.MONEY>=2000 && TAKSIST5==0){
 						TAKSIST5=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-2000;
 						PlayerPrefs.SetInt("TAKSIST_5",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==6 && TAXI_AI.MONEY>=2600 && TAKSIST6==0){
 						TAKSIST6=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-2600;
 						PlayerPrefs.SetInt("TAKSIST_6",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==7 && TAXI_AI.MONEY>=3000 && TAKSIST7==0){
 						TAKSIST7=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-3000;
 						PlayerPrefs.SetInt("TAKSIST_7",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==8 && TAXI_AI.MONEY>=4000 && TAKSIST8==0){
 						TAKSIST1=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-4000;
 						PlayerPrefs.SetInt("TAKSIST_8",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==9 && TAXI_AI.MONEY>=5200 && TAKSIST9==0){
 						TAKSIST8=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-5200;
 						PlayerPrefs.SetInt("TAKSIST_9",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==10 && TAXI_AI.MONEY>=6200 && TAKSIST10==0){
 						TAKSIST9=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-6200;
 						PlayerPrefs.SetInt("TAKSIST_10",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==11 && TAXI_AI.MONEY>=7000 && TAKSIST11==0){
 						TAKSIST10=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-7000;
 						PlayerPrefs.SetInt("TAKSIST_11",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==12 && TAXI_AI.MONEY>=8700 && TAKSIST12==0){
 						TAKSIST11=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-8700;
 						PlayerPrefs.SetInt("TAKSIST_12",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==13 && TAXI_AI.MONEY>=9800 && TAKSIST13==0){
 						TAKSIST12=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-9800;
 						PlayerPrefs.SetInt("TAKSIST_13",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==14 && TAXI_AI.MONEY>=11000 && TAKSIST14==0){
 						TAKSIST13=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-11000;
 						PlayerPrefs.SetInt("TAKSIST_14",1);
 						PROVERKA_TAKSISTOV();
 					}
 					if(LIST==15 && TAXI_AI.MONEY>=15000 && TAKSIST15==0){
 						TAKSIST14=1;
+						TAXI_AI.MONEY=TAXI_AI.MONEY-15000;
 						PlayerPrefs.SetInt("TAKSIST_15",1);
 						PROVERKA_TAKSISTOV();
 					}

@@ -27,12 +27,12 @@ public class CompanyTests
 		Game.Run("click TAXI_WIN_CLOSED_NEED_QUIT");
 		Assert.False(Game.Shown("TAXI_WIN_CLOSED_NEED"));
 
-		TAXI_AI.MONEY = 6000;
+		TAXI_AI.MONEY = 7300;
 		TAXI_AI.CURRENT_LEVEL = 5;
 		Game.Run("goto DIRTS", "goto TAXI_SERVICE", "wait 1");
 		Assert.True(Game.Shown("TAXI_WIN_CLOSED"));
 		Game.Run("click TAXI_WIN_CLOSED_BUY");
-		Assert.Equal(1000, TAXI_AI.MONEY);
+		Assert.Equal(2300, TAXI_AI.MONEY);
 		Assert.Equal(1, PlayerPrefs.GetInt("TAXI_BUYED"));
 		Assert.False(Game.Shown("TAXI_WIN_CLOSED"));
 
@@ -50,6 +50,7 @@ public class CompanyTests
 		Assert.Equal(0.3f, Game.TextColour("HIRE_TEXT").a);
 		Assert.Equal(55, TAXI_AI.TAKSIST_BABLO);
 		Assert.Equal(2, TAXI_AI.HIRED);
+		Assert.Equal(1000, TAXI_AI.MONEY);
 		Game.Run("click BUTTON_LEFT", "wait 0.5");
 		Assert.True(Game.Shown("BUYED_ICON"));
 
@@ -84,7 +85,7 @@ public class CompanyTests
 	{
 		Game.New();
 		TAXI_AI.TAXI_BUYED = 1;
-		TAXI_AI.MONEY = 20000;
+		TAXI_AI.MONEY = 50000;
 		Game.Run("goto TAXI_SERVICE", "wait 1");
 		Find();
 		for (int i = 1; i < 15; i++) Game.Run("click BUTTON_RIGHT");

@@ -29,7 +29,8 @@ namespace UnityEngine
 	{
 		public static int loadedLevel = 1;
 		public static int targetFrameRate;
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
+		// The data folder, with no separator at its end, as in Unity.
+		public static string dataPath { get { return Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory); } }
 
 		// The stand-in has no other scene: loading one, or quitting, ends the run.
 		public static void LoadLevel(string name) { Engine.End("loaded level " + name); }
@@ -88,12 +89,23 @@ namespace UnityEngine
 		public Object asset;
 	}
 
-	// No bundle files: each asset asked for is a blank object named after it.
+	// A bundle file of the stand-in is a plain list of the names of the assets it holds, one a line; each
+	// asset loaded from it is a blank object of its name, and a name it doesn't hold loads nothing.
 	public class AssetBundle
 	{
+		readonly string[] names;
+
+		AssetBundle(string[] names) { this.names = names; }
+
+		// Null when there is no such file, as in Unity.
+		public static AssetBundle CreateFromFile(string path)
+		{
+			return File.Exists(path) ? new AssetBundle(File.ReadAllLines(path)) : null;
+		}
+
 		public AssetBundleRequest LoadAsync(string name, Type type)
 		{
-			return new AssetBundleRequest { asset = new GameObject(Path.GetFileName(name), false) };
+			return new AssetBundleRequest { asset = Array.IndexOf(names, name) < 0 ? null : new GameObject(name, false) };
 		}
 	}
 
