@@ -36,8 +36,9 @@ public class CARSHOP : MonoBehaviour
         in_shop = 0;
         car_list = 1;
     }
-	void  OnTriggerExit () 
+	void  OnTriggerExit (Collider car2) 
 	{
+		if (car2.gameObject.tag != "Player") return;
 		in_shop = 0;
 		car_move = 0;
     }
@@ -298,11 +299,11 @@ public class CARSHOP : MonoBehaviour
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(ray, out hit) )
 				{  
-					AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
 					if (hit.collider.gameObject == CAR_RIGHT && car_list < 9 )
 					{
+						AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
 						car_list++;
-						
+						buy_may = 1;
 					}
 				}	
 			
@@ -310,6 +311,7 @@ public class CARSHOP : MonoBehaviour
 				{
 					AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
 					car_list--;			
+					buy_may = 1;
 				}
 			}
 		}

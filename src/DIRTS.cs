@@ -87,7 +87,7 @@ public class DIRTS : MonoBehaviour {
 			}
 	}
 	void OnTriggerExit(Collider car2){
-		
+		if(car2.gameObject.tag != "Player") return;
 		LO=0;
 		WATER_WHEEL1_1.GetComponent<AudioSource>().mute=true;
 		WATER_WHEEL1_2.GetComponent<AudioSource>().mute=true;

@@ -73,6 +73,7 @@ public class DIRTS1 : MonoBehaviour {
 	}
 		
 	void OnTriggerExit(Collider car2){
+		if(car2.gameObject.tag != "Player") return;
 		WATER_WHEEL1_9.GetComponent<ParticleEmitter>().emit = false;
 		WATER_WHEEL2_9.GetComponent<ParticleEmitter>().emit = false;
 		WATER_WHEEL1_8.GetComponent<ParticleEmitter>().emit = false;

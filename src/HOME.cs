@@ -18,7 +18,8 @@ public class HOME : MonoBehaviour {
 
 	}
 
-	void OnTriggerExit(){
+	void OnTriggerExit(Collider car2){
+		if(car2.gameObject.tag != "Player") return;
 		in_home=0;
 		car_move=0;
 	}

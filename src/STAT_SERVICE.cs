@@ -37,8 +37,9 @@ public class STAT_SERVICE : MonoBehaviour
 	{
 	in_home = 0;
 	}
-	void OnTriggerExit()
+	void OnTriggerExit(Collider car2)
 	{
+	if(car2.gameObject.tag != "Player") return;
 	in_home = 0;
 	car_move = 0;
 	}

@@ -400,6 +400,7 @@ public class TAXI_AI : MonoBehaviour {
 				TIME_BONUS_ACTIVE = 0;
 				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
 				Check = 0;
+				KK = 0;
 				TaxiMode.taxi_Control = false;
 				ROAD_TYPE_1.SetActive(false);
 				ROAD_TYPE_2.SetActive(false);
@@ -584,14 +585,14 @@ public class TAXI_AI : MonoBehaviour {
 			
 			if (FUEL > 100){FUEL = 100;}
 			if(FUEL > 50){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(0f,255f,0f,0.9f); FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
-			if(FUEL < 51 && FUEL > 25){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255f,200f,0f,0.9f);FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
+			if(FUEL < 51 && FUEL > 25){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255f,200f/255f,0f,0.9f);FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
 			if(FUEL < 26){FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255f,0f,0f,0.9f);FUEL_TEXT.GetComponent<TextMesh>().text = ""+FUEL+" %";}
 			
-			if (TOD_Sky.HOUR > 12 && TOD_Sky.HOUR < 24){TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" PM";} 
+			if (TOD_Sky.HOUR >= 12 && TOD_Sky.HOUR < 24){TIME.GetComponent<TextMesh>().text = ""+(((int)TOD_Sky.HOUR-1)%12+1)+" PM";} 
 			else{TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" AM";}
 			
 			if (Application.loadedLevel == 2){
-				if (TOD_Sky.HOUR > 12 && TOD_Sky.HOUR < 24){TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" ПП";} 
+				if (TOD_Sky.HOUR >= 12 && TOD_Sky.HOUR < 24){TIME.GetComponent<TextMesh>().text = ""+(((int)TOD_Sky.HOUR-1)%12+1)+" ПП";} 
 				else{TIME.GetComponent<TextMesh>().text = ""+(int)TOD_Sky.HOUR+" ДП";}
 			}
 			

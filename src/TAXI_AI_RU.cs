@@ -429,6 +429,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAXI_AI.TIME_BONUS_ACTIVE = 0;
                     AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                     Check = 0;
+                    KK = 0;
                     TaxiMode.taxi_Control = false;
                     ROAD_TYPE_1.SetActive(false);
                     ROAD_TYPE_2.SetActive(false);
@@ -771,7 +772,7 @@ public class TAXI_AI_RU : MonoBehaviour
 
             if (FUEL < 51 && FUEL > 25)
             {
-                FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255, 200, 0, 0.9f);
+                FUEL_TEXT.GetComponent<TextMesh>().color = new Color(255, 200f / 255f, 0, 0.9f);
                 FUEL_TEXT.GetComponent<TextMesh>().text = FUEL + " %";
             }
 
@@ -783,9 +784,9 @@ public class TAXI_AI_RU : MonoBehaviour
 
 
 
-            if ((TOD_Sky.HOUR > 12) && (TOD_Sky.HOUR < 24))
+            if ((TOD_Sky.HOUR >= 12) && (TOD_Sky.HOUR < 24))
             {
-                TIME.GetComponent<TextMesh>().text = "" + (int)TOD_Sky.HOUR + " ПП";
+                TIME.GetComponent<TextMesh>().text = "" + (((int)TOD_Sky.HOUR - 1) % 12 + 1) + " ПП";
             }
             else
             {

@@ -89,8 +89,9 @@ void Start (){
 		PROVERKA_TAKSISTOV();
 }
 
-void OnTriggerExit (){
+void OnTriggerExit (Collider car2){
 		
+		if(car2.gameObject.tag!="Player") return;
 		in_service = 0;
 		car_move = 0;
 }

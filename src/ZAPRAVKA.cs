@@ -3,7 +3,8 @@
  * closed. While the player's car is inside, nearly stopped (speed under 0.3), under 100 fuel and
  * with no new-client SMS showing, OnTriggerStay opens either the open window with a random price
  * (in_station 1) or the closed window (in_station 3), hiding the mobile GUI and waypoints. Update
- * then handles clicks on fill, quit and closed-OK. Leaving the trigger resets in_station to 0.
+ * then handles clicks on fill, quit and closed-OK. The player's car leaving the trigger resets
+ * in_station to 0 and closes the closed window.
  */
 using UnityEngine;
 
@@ -113,8 +114,16 @@ public class ZAPRAVKA : MonoBehaviour
 		ZAPRAVKA_CLOS = Random.Range (0, 4);
 	}
 	
-	void  OnTriggerExit ()
+	void  OnTriggerExit (Collider car2)
 	{
+		if (car2.gameObject.tag != "Player") return;
+		// Driving away from the closed window closes it.
+		if (in_station == 3)
+		{
+			ZAPRAVKA_WIN_CLOSED.SetActive (false);
+			MOBILE_GUI.SetActive (true);
+			WAYPOINTS_SYSTEM.SetActive (true);
+		}
 		in_station = 0;
 		car_move = 0;
 	}

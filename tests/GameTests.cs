@@ -86,8 +86,8 @@ public class GameTests
 		Game.Run("wait 8");
 		Assert.Equal(new Color(200, 0, 0, 245), Game.TextColour("MONEYS"));
 		Assert.Equal("40 %", Game.Text("FUEL_TEXT"));
-		Assert.Equal(new Color(255, 200, 0, 0.9f), Game.TextColour("FUEL_TEXT"));
-		Assert.Equal("20 PM", Game.Text("TIME"));
+		Assert.Equal(new Color(255, 200f / 255, 0, 0.9f), Game.TextColour("FUEL_TEXT"));
+		Assert.Equal("8 PM", Game.Text("TIME"));
 		Assert.False(Game.Shown("LEVEL_"));
 		Assert.True(Game.Shown("AMBIENT_NIGHT"));
 		Assert.False(Game.Shown("AMBIENT_DAY"));
@@ -121,7 +121,7 @@ public class GameTests
 		Assert.Equal("Уровень: 1", Game.Text("LEVEL_TEXT"));
 		TOD_Sky.HOUR = 14;
 		Game.Run("goto CARSHOP", "wait 1", "click CAR_RIGHT", "click CAR_RIGHT", "wait 0.5");
-		Assert.Equal("14 ПП", Game.Text("TIME"));
+		Assert.Equal("2 ПП", Game.Text("TIME"));
 		Assert.Equal("Класс: Эконом", Game.Text("CAR_CLASS"));
 		Assert.Equal("Цена: 5000 $", Game.Text("CAR_COST"));
 		Assert.Equal("Вам необходим 5 уровень!", Game.Text("NEED_LEVEL"));
