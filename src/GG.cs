@@ -17,7 +17,7 @@ public class GG : MonoBehaviour {
 		AssetBundleRequest abr = ab.LoadAsync("CITY",typeof(GameObject));
 		yield return abr;
 		
-		GameObject newCube = Instantiate(abr.asset) as GameObject;
+		Instantiate(abr.asset);
 		
 	}
 	

@@ -18,10 +18,9 @@ public class LIGHT_AI : MonoBehaviour {
 
 	void Update () {
 
-		bool bb=true;
 		if (Time.frameCount % 50 == 0) {
 
-				if ((TOD_Sky.HOUR > 6) && (TOD_Sky.HOUR< 7) && LIGHT.activeInHierarchy == bb) {
+				if ((TOD_Sky.HOUR > 6) && (TOD_Sky.HOUR< 7) && LIGHT.activeInHierarchy) {
 					LIGHT.SetActive (false);
 				}
 		if ((TOD_Sky.HOUR > 18) && LIGHT.activeInHierarchy == false) {

@@ -14,7 +14,7 @@ public class LightButton : MonoBehaviour {
 	}
 
 	void Update () {
-		if (Input.GetMouseButtonUp (0) && (bool)Camera.main == enabled) {
+		if (Input.GetMouseButtonUp (0) && Camera.main == enabled) {
 			Ray ray =Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray,out hit) && hit.collider.gameObject==gameObject && (CarControllerV2.canControls==false))
 			{

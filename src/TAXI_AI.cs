@@ -111,8 +111,7 @@ public class TAXI_AI : MonoBehaviour {
 	public static float ALPHA_WIN2;
 	
 	void Awake(){
-		int PDT = PlayerPrefs.GetInt("PLAYER_DATA");
-		if (PDT == 0){
+		if (PlayerPrefs.GetInt("PLAYER_DATA") == 0){
 		PlayerPrefs.SetInt("CONTINUE",0);
 		PlayerPrefs.SetInt("WIN",0);
 		PlayerPrefs.SetInt("MONEY",100);
@@ -239,7 +238,6 @@ public class TAXI_AI : MonoBehaviour {
 	int FF;
 	
 	void Update () {
-		bool MYBOOL = true;
 		
 		if (Input.GetMouseButtonUp(0))
 		{
@@ -276,7 +274,7 @@ public class TAXI_AI : MonoBehaviour {
 		
 		if (ENGINE_START_DELAY > 0.2f){ENGINE_START_DELAY -= Time.deltaTime; if (ENGINE_START_DELAY < 0.3f){ENGINE_START_DELAY = 0; CarControllerV2.canControls = false;}}
 		
-		if (CarControllerV2.canControls == MYBOOL && ENGINE_START_DELAY == 0 && CarControllerV2.motorInput != 0)
+		if (CarControllerV2.canControls && ENGINE_START_DELAY == 0 && CarControllerV2.motorInput != 0)
 		{AudioSource.PlayClipAtPoint(ENGINE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); ENGINE_START_DELAY = 1;}
 		
 		if (SHOW_OPLATA == 1 && NEW_OPLATA_float < 0.2f){SHOW_OPLATA = 0; 
@@ -610,35 +608,35 @@ public class TAXI_AI : MonoBehaviour {
 				if (TOD_Sky.HOUR > 6 && TOD_Sky.HOUR < 22){RR = Random.Range(0,100);}
 				else{RR = Random.Range(0,200);}
 				
-				if(RR == 1 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
 				}
-				if(RR == 2 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS2, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 3 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS3, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 4 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS4, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 5 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS5, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 6 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS6, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 7 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS7, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 8 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS8, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 9 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS9, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
-				if(RR == 10 && TaxiMode.taxi_Control == MYBOOL && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(RR == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS10, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
 			}

@@ -74,9 +74,7 @@ public class TAXI_AI_RU : MonoBehaviour
     public GameObject LIGHTS_MESH;
     void Awake()
     {
-        int PP = PlayerPrefs.GetInt("PLAYER_DATA");
-
-        if (PP == 0)
+        if (PlayerPrefs.GetInt("PLAYER_DATA") == 0)
         {
             PlayerPrefs.SetInt("CONTINUE", 0);
             PlayerPrefs.SetInt("WIN", 0);
@@ -209,8 +207,6 @@ public class TAXI_AI_RU : MonoBehaviour
 
     void Update()
     {
-        bool coz = true;
-
         if (Input.GetMouseButtonUp(0))
         {
             Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -255,7 +251,7 @@ public class TAXI_AI_RU : MonoBehaviour
         }
 
 
-        if (CarControllerV2.canControls == coz && ENGINE_START_DELAY == 0)
+        if (CarControllerV2.canControls && ENGINE_START_DELAY == 0)
         {
             if (CarControllerV2.motorInput != 0)
             {
@@ -826,7 +822,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     RR = UnityEngine.Random.Range(0, 200);
                 }
 
-                if (RR == 1 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
@@ -835,7 +831,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 2 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS2, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -845,7 +841,7 @@ public class TAXI_AI_RU : MonoBehaviour
                 }
 
 
-                if (RR == 3 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS3, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -854,7 +850,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 4 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS4, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -863,7 +859,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 5 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS5, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -872,7 +868,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 6 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS6, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -881,7 +877,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 7 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS7, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -890,7 +886,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 8 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS8, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -899,7 +895,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 9 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS9, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -908,7 +904,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                 }
 
-                if (RR == 10 && TaxiMode.taxi_Control == coz && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (RR == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS10, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);

@@ -863,9 +863,7 @@ void Update () {
 					WAYPOINTS_SYSTEM.SetActive(false);
 					
 					
-					int rrrand2 = Random.Range(0,5);
-			
-					if(rrrand2==1){
+					if(Random.Range(0,5)==1){
 						TAXI_WIN_FIND_CLOSED.SetActive(true);
 						TAXI_WIN.SetActive(false);
 						TAXI_WIN_FIND.SetActive(false);
