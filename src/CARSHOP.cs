@@ -69,7 +69,7 @@ public class CARSHOP : MonoBehaviour
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == CARSHOP_WIN_CLOSED_OK )
 				{ 
-					AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+					AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 					CARSHOP_WIN_CLOSED.SetActive(false);
 					MOBILE_GUI.SetActive(true);
 					WAYPOINTS_SYSTEM.SetActive(true);
@@ -82,7 +82,7 @@ public class CARSHOP : MonoBehaviour
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == QUIT_BUTTON1 )
 				{ 
-					AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+					AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 					CAR1.SetActive(false);
 					CAR2. SetActive(false);
 					CAR3.SetActive(false);
@@ -112,7 +112,7 @@ public class CARSHOP : MonoBehaviour
 					Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 					if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == BUY_BUTTON1 & buy_may == 0 & !NEED_LEVEL.activeSelf & car_list != TAXI_AI.CURRENT_CAR )
 					{ 
-						AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+						AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 						TAXI_AI.ENGINE_START_DELAY = 0;
 						CarControllerV2.canControls = true;
 						if (car_list == 2)
@@ -301,7 +301,7 @@ public class CARSHOP : MonoBehaviour
 				{  
 					if (hit.collider.gameObject == CAR_RIGHT && car_list < 9 )
 					{
-						AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+						AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 						car_list++;
 						buy_may = 1;
 					}
@@ -309,7 +309,7 @@ public class CARSHOP : MonoBehaviour
 			
 				if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == CAR_LEFT && car_list > 1 )
 				{
-					AudioSource.PlayClipAtPoint(ENGINE,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+					AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 					car_list--;			
 					buy_may = 1;
 				}

@@ -25,7 +25,7 @@ public class CameraButton : MonoBehaviour {
 				}
 
 				renderer.material.color=Color.white;
-				AudioSource.PlayClipAtPoint(Click,new Vector3(Cameras.transform.position.x,Cameras.transform.position.y,Cameras.transform.position.z));
+				AudioSource.PlayClipAtPoint(Click,Cameras.transform.position);
 
 			}
 		}

@@ -123,7 +123,7 @@ public class RadioButton : MonoBehaviour
 			RADIO_Control = !RADIO_Control;
 			if(RADIO_Control == true)
 			{
-			AudioSource.PlayClipAtPoint(NOISE, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+			AudioSource.PlayClipAtPoint(NOISE, Camera.main.transform.position);
 			PAUSE = 1;
 			renderer.material.color = Color.white;
 			}
@@ -132,7 +132,7 @@ public class RadioButton : MonoBehaviour
 			AUDIO_SOURCE.GetComponent<AudioSource> ().mute = true;
 			renderer.material.color = Color.grey;
 			}
-			AudioSource.PlayClipAtPoint(Click, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+			AudioSource.PlayClipAtPoint(Click, Camera.main.transform.position);
 			}
 			
 		// NEXT_ and PREV are hidden while the radio is off, so raycasts cannot hit them then.
@@ -147,7 +147,7 @@ public class RadioButton : MonoBehaviour
 					STATION = 1;
 					}
 				CK = 1;
-				AudioSource.PlayClipAtPoint(NOISE, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(NOISE, Camera.main.transform.position);
 				PAUSE = 1;
 				}
 			}
@@ -160,7 +160,7 @@ public class RadioButton : MonoBehaviour
 				STATION = 4;
 				}
 			CK = 1;
-			AudioSource.PlayClipAtPoint(NOISE, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+			AudioSource.PlayClipAtPoint(NOISE, Camera.main.transform.position);
 			PAUSE = 1;
 			}
 		}

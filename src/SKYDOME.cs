@@ -13,6 +13,6 @@ public class SKYDOME : MonoBehaviour
 	
 	void Update () 
 	{
-		transform.position = new Vector3(CAMERA.transform.position.x,CAMERA.transform.position.y,CAMERA.transform.position.z);
+		transform.position = CAMERA.transform.position;
 	}
 }

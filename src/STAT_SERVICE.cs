@@ -129,7 +129,7 @@ public class STAT_SERVICE : MonoBehaviour
 	{
 	if(hit.collider.gameObject == STAT_QUIT_BUTTON)
 		{
-		AudioSource.PlayClipAtPoint(ENGINE, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		AudioSource.PlayClipAtPoint(ENGINE, Camera.main.transform.position);
 		STAT_WIN.SetActive(false);
 		MOBILE_GUI.SetActive(true);
 		WAYPOINTS_SYSTEM.SetActive (true);

@@ -250,7 +250,7 @@ public class TAXI_AI : MonoBehaviour {
 				WAYPOINTS.SetActive(true);
 				MOBILE_GUI.SetActive(true);
 				FIRTS.SetActive(false);
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 			}
 		} 
 		}
@@ -267,7 +267,7 @@ public class TAXI_AI : MonoBehaviour {
 				WAYPOINTS.SetActive(true);
 				MOBILE_GUI.SetActive(true);
 				GAME_WIN_WIN.SetActive(false);
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 			}
 		} 
 		}
@@ -275,11 +275,11 @@ public class TAXI_AI : MonoBehaviour {
 		if (ENGINE_START_DELAY > 0.2f){ENGINE_START_DELAY -= Time.deltaTime; if (ENGINE_START_DELAY < 0.3f){ENGINE_START_DELAY = 0; CarControllerV2.canControls = false;}}
 		
 		if (CarControllerV2.canControls && ENGINE_START_DELAY == 0 && CarControllerV2.motorInput != 0)
-		{AudioSource.PlayClipAtPoint(ENGINE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); ENGINE_START_DELAY = 1;}
+		{AudioSource.PlayClipAtPoint(ENGINE, Camera.main.transform.position); ENGINE_START_DELAY = 1;}
 		
 		if (SHOW_OPLATA == 1 && NEW_OPLATA_float < 0.2f){SHOW_OPLATA = 0; 
 		TIMER_LEVELSHOW = 0; new_CLIENT_SMS = 0;
-		NEW_OPLATA_float = 5; NEW_OPLATA.SetActive(true); AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); MONEY += TAKSIST_BABLO;}
+		NEW_OPLATA_float = 5; NEW_OPLATA.SetActive(true); AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position); MONEY += TAKSIST_BABLO;}
 		if (NEW_OPLATA_float > 0){TIMER_LEVELSHOW = 0; NEW_OPLATA_float -= Time.deltaTime; NEW_OPLATA.SetActive(true); if (NEW_OPLATA_float < 0.2f){NEW_OPLATA.SetActive(false);}}
 		
 		if (new_CLIENT_SMS > 0 && NEW_OPLATA_float < 0.2f){TIMER_LEVELSHOW = 0; new_CLIENT_SMS -= Time.deltaTime; NEW_CLIENT_MESSAGE.SetActive(true); if (new_CLIENT_SMS < 0.2f){NEW_CLIENT_MESSAGE.SetActive(false);}}
@@ -300,7 +300,7 @@ public class TAXI_AI : MonoBehaviour {
 				CLIENT_ESC = 0;
 				WAYPOINTS.SetActive(true);
 				SND_2_PLAY = 0;
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 			}
 		} 
 		}
@@ -313,7 +313,7 @@ public class TAXI_AI : MonoBehaviour {
 		if (Physics.Raycast (ray,out hit)){
 			if (hit.collider.gameObject == THIED_WINDOW_OK){
 				thief_tutorial = 2;
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 				WAYPOINTS.SetActive(true);
 				MOBILE_GUI.SetActive(true);
 				THIEF_WINDOW.SetActive(false);
@@ -328,7 +328,7 @@ public class TAXI_AI : MonoBehaviour {
 		
 		if (Physics.Raycast (ray,out hit)){
 			if (hit.collider.gameObject == BENZIN_OK){
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 				MOBILE_GUI.SetActive(true);
 				BENZIN_EMPTY.SetActive(false);
 				ZAPRAVKA.BUY_OIL = 99;
@@ -344,7 +344,7 @@ public class TAXI_AI : MonoBehaviour {
 		
 		if (Physics.Raycast (ray,out hit)){
 			if (hit.collider.gameObject == THIEF_WIN_OK){
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 				MOBILE_GUI.SetActive(true);
 				WAYPOINTS.SetActive(true);
 				THIEF_WIN.SetActive(false);
@@ -373,7 +373,7 @@ public class TAXI_AI : MonoBehaviour {
 		
 		if (Physics.Raycast (ray,out hit)){
 			if (hit.collider.gameObject == THIEF_DONE_OK){
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 				MOBILE_GUI.SetActive(true);
 				WAYPOINTS.SetActive(true);
 				THIEF_WIN.SetActive(false);
@@ -396,7 +396,7 @@ public class TAXI_AI : MonoBehaviour {
 		if (Physics.Raycast (ray,out hit)){
 			if (hit.collider.gameObject == TAXI_COMPLETE_OK){
 				TIME_BONUS_ACTIVE = 0;
-				AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 				Check = 0;
 				KK = 0;
 				TaxiMode.taxi_Control = false;
@@ -447,7 +447,7 @@ public class TAXI_AI : MonoBehaviour {
 				FIRTS.SetActive(true);
 			}
 			
-			if (WIN_GAME == 1 && TAXI_SERVICE.in_service == 0){WAYPOINTS.SetActive(false); MOBILE_GUI.SetActive(false); AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); PlayerPrefs.SetInt("WIN",2); WIN_GAME = 2; GAME_WIN_WIN.SetActive(true);}
+			if (WIN_GAME == 1 && TAXI_SERVICE.in_service == 0){WAYPOINTS.SetActive(false); MOBILE_GUI.SetActive(false); AudioSource.PlayClipAtPoint(LEVEL_UP, Camera.main.transform.position); PlayerPrefs.SetInt("WIN",2); WIN_GAME = 2; GAME_WIN_WIN.SetActive(true);}
 			
 			if (THIEF_FALIED == 2){THIEF_WIN.SetActive(true);THIEF_DONE_WIN.SetActive(false);
 				THIEF_FALIED = 0;
@@ -471,14 +471,14 @@ public class TAXI_AI : MonoBehaviour {
 					ALPHA2 = 1;
 					thief_tutorial = 1;
 					MOBILE_GUI.SetActive(false);WAYPOINTS.SetActive(false);
-					AudioSource.PlayClipAtPoint(THIEF_SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+					AudioSource.PlayClipAtPoint(THIEF_SND, Camera.main.transform.position);
 					THIEF.SetActive(true);
 					THIEF_WINDOW.SetActive(true);
 				}
 				THIEF.SetActive(true);
 			}else{CLOCK2.SetActive(false);THIEF.SetActive(false);}
 			
-			if (LEVEL_IP == 1){AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z)); ALPHA_WIN2 = 0.5f; CURRENT_LEVEL++; CURRENT_PROGRESS = 0; LEVEL_IP = 0;}
+			if (LEVEL_IP == 1){AudioSource.PlayClipAtPoint(LEVEL_UP, Camera.main.transform.position); ALPHA_WIN2 = 0.5f; CURRENT_LEVEL++; CURRENT_PROGRESS = 0; LEVEL_IP = 0;}
 			
 			if (TOD_Sky.HOUR > 23 && TOD_Sky.HOUR < 23.02 && TAXI_BUYED == 1 && SHOW_OPLATA == 0 && NEW_OPLATA_float < 0.2f && COMPLETE_TAXI == 1){
 				SHOW_OPLATA = 1;
@@ -570,7 +570,7 @@ public class TAXI_AI : MonoBehaviour {
 			
 			if(CLIENT_ESC == 1){
 				
-				if (SND_2_PLAY == 0){SND_2_PLAY = 1; AudioSource.PlayClipAtPoint(ESCPAE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				if (SND_2_PLAY == 0){SND_2_PLAY = 1; AudioSource.PlayClipAtPoint(ESCPAE, Camera.main.transform.position);}
 				
 			CLIENT_ESCAPE.SetActive(true);
 			MOBILE_GUI.SetActive(false);
@@ -599,7 +599,7 @@ public class TAXI_AI : MonoBehaviour {
 			if(MONEY > 0){MONEYS.GetComponent<TextMesh>().color = new Color (0,255,0,245);} else{MONEYS.GetComponent<TextMesh>().color = new Color (200,0,0,245);}
 			
 			if (COMPLETE_TAXI == 1 && THIEF_MODE == 0){STATUS_CLIENT.SetActive(false);
-				if (WIN_ALPHA == 1){AudioSource.PlayClipAtPoint(WIN_SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				if (WIN_ALPHA == 1){AudioSource.PlayClipAtPoint(WIN_SND, Camera.main.transform.position);
 					
 					ALPHA_WIN2 = 0.5f;
 					WIN_ALPHA = 0;
@@ -610,35 +610,35 @@ public class TAXI_AI : MonoBehaviour {
 				
 				if(RR == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 				}
 				if(RR == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS2, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS3, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS4, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS5, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS6, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS7, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS8, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS9, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 				if(RR == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS10, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
-				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));}
+				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 			}
 		}
 	}

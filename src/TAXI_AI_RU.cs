@@ -218,7 +218,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     WAYPOINTS.SetActive(true);
                     MOBILE_GUI.SetActive(true);
                     FIRTS.SetActive(false);
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                 }
             }
         }
@@ -234,7 +234,7 @@ public class TAXI_AI_RU : MonoBehaviour
                 if (hit.collider.gameObject == WIN_GAME_OK)
                 {
                     WAYPOINTS.SetActive(true); MOBILE_GUI.SetActive(true);  GAME_WIN_WIN.SetActive(false);
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                 }
             }
         }
@@ -255,7 +255,7 @@ public class TAXI_AI_RU : MonoBehaviour
         {
             if (CarControllerV2.motorInput != 0)
             {
-                AudioSource.PlayClipAtPoint(ENGINE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                AudioSource.PlayClipAtPoint(ENGINE, Camera.main.transform.position);
                 ENGINE_START_DELAY = 1;
             }
         }
@@ -267,7 +267,7 @@ public class TAXI_AI_RU : MonoBehaviour
             new_CLIENT_SMS = 0;
             NEW_OPLATA_float = 5f;
             NEW_OPLATA.SetActive(true);
-            AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+            AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
             MONEY += TAKSIST_BABLO;
         }
 
@@ -320,7 +320,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     CLIENT_ESC = 0;
                     WAYPOINTS.SetActive(true);
                     SND_2_PLAY = 0;
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                 }
             }
         }
@@ -334,7 +334,7 @@ public class TAXI_AI_RU : MonoBehaviour
                 if (hit.collider.gameObject == THIED_WINDOW_OK)
                 {
                     thief_tutorial = 2;
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                     WAYPOINTS.SetActive(true);
                     MOBILE_GUI.SetActive(true);
                     THIEF_WINDOW.SetActive(false);
@@ -352,7 +352,7 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (hit.collider.gameObject == BENZIN_OK)
                 {
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                     MOBILE_GUI.SetActive(true);
                     BENZIN_EMPTY.SetActive(false);
                     ZAPRAVKA.BUY_OIL = 99;
@@ -370,7 +370,7 @@ public class TAXI_AI_RU : MonoBehaviour
             {
                 if (hit.collider.gameObject == THIEF_WIN_OK)
                 {
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                     MOBILE_GUI.SetActive(true);
                     WAYPOINTS.SetActive(true);
                     THIEF_WIN.SetActive(false);
@@ -400,7 +400,7 @@ public class TAXI_AI_RU : MonoBehaviour
             {
                 if (hit.collider.gameObject == THIEF_DONE_OK)
                 {
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                     MOBILE_GUI.SetActive(true);
                     WAYPOINTS.SetActive(true);
                     THIEF_WIN.SetActive(false);
@@ -423,7 +423,7 @@ public class TAXI_AI_RU : MonoBehaviour
                 if (hit.collider.gameObject == TAXI_COMPLETE_OK)
                 {
                     TAXI_AI.TIME_BONUS_ACTIVE = 0;
-                    AudioSource.PlayClipAtPoint(OK_SOUND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                     Check = 0;
                     KK = 0;
                     TaxiMode.taxi_Control = false;
@@ -494,7 +494,7 @@ public class TAXI_AI_RU : MonoBehaviour
             {
                 WAYPOINTS.SetActive(false); MOBILE_GUI.SetActive(false);
 
-                AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                AudioSource.PlayClipAtPoint(LEVEL_UP, Camera.main.transform.position);
                 PlayerPrefs.SetInt("WIN", 2);
                 WIN_GAME = 2;
                 GAME_WIN_WIN.SetActive(true);
@@ -558,7 +558,7 @@ public class TAXI_AI_RU : MonoBehaviour
                         thief_tutorial = 1;
                         MOBILE_GUI.SetActive(false);
                         WAYPOINTS.SetActive(false);
-                        AudioSource.PlayClipAtPoint(THIEF_SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                        AudioSource.PlayClipAtPoint(THIEF_SND, Camera.main.transform.position);
                         THIEF.SetActive(true); THIEF_WINDOW.SetActive(true);
                     }
 
@@ -581,7 +581,7 @@ public class TAXI_AI_RU : MonoBehaviour
 
             if (LEVEL_IP == 1)
             {
-                AudioSource.PlayClipAtPoint(LEVEL_UP, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                AudioSource.PlayClipAtPoint(LEVEL_UP, Camera.main.transform.position);
                 ALPHA_WIN2 = 0.5f;
                 CURRENT_LEVEL += 1;
                 CURRENT_PROGRESS = 0;
@@ -714,7 +714,7 @@ public class TAXI_AI_RU : MonoBehaviour
                 if (SND_2_PLAY == 0)
                 {
                     SND_2_PLAY = 1;
-                    AudioSource.PlayClipAtPoint(ESCPAE, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(ESCPAE, Camera.main.transform.position);
                 }
                 CLIENT_ESCAPE.SetActive(true);
                 MOBILE_GUI.SetActive(false);
@@ -808,7 +808,7 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (WIN_ALPHA == 1)
                 {
-                    AudioSource.PlayClipAtPoint(WIN_SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(WIN_SND, Camera.main.transform.position);
                     ALPHA_WIN2 = 0.5f;
                     WIN_ALPHA = 0;
                 }
@@ -828,7 +828,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -837,7 +837,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
 
@@ -847,7 +847,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -856,7 +856,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -865,7 +865,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -874,7 +874,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -883,7 +883,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -892,7 +892,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -901,7 +901,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
                 if (RR == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
@@ -910,7 +910,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
-                    AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+                    AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
             }

@@ -295,7 +295,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_STATISTIC){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					TAXI_WIN.SetActive(false);
 					TAXI_STAT_WIN.SetActive(true);
 					return;
@@ -309,7 +309,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray2,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_STAT_QUIT){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					TAXI_WIN.SetActive(true);
 					TAXI_STAT_WIN.SetActive(false);
 					return;
@@ -323,7 +323,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray5,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_FIND_BACK){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					BUYED_ICON.SetActive(false);
 					
 					TAXI_WIN_FIND.SetActive(false);
@@ -341,7 +341,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray6,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_RIGHT && LIST<15){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					LIST=LIST+1;
 					
 					MOBILE_GUI.SetActive(false);
@@ -357,7 +357,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray7,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_LEFT && LIST>1){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					LIST=LIST-1;
 					MOBILE_GUI.SetActive(false);
 				}
@@ -371,7 +371,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray8,out hit)){
 		   	 	if(hit.collider.gameObject==HIRE_TEXT){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
 					if(LIST==1 && TAXI_AI.MONEY>=500 && TAKSIST1==0){
 						TAKSIST1=1;
@@ -858,7 +858,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray3,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_FIND){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					MOBILE_GUI.SetActive(false);
 					WAYPOINTS_SYSTEM.SetActive(false);
 					
@@ -886,7 +886,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray4,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_FIND_CLOSED_BACK){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
 					TAXI_WIN.SetActive(true);
 					TAXI_WIN_FIND_CLOSED.SetActive(false);
@@ -900,7 +900,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray11,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_CLOSED_BUY){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
 					
 					TAXI_AI.MONEY=TAXI_AI.MONEY-5000;
@@ -923,7 +923,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray12,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_CLOSED_NEED_QUIT){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
 					TAXI_WIN_CLOSED_NEED.SetActive(false);
 					MOBILE_GUI.SetActive(true);
@@ -943,7 +943,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray9,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_QUIT){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					TAXI_WIN.SetActive(false);
 					
 					MOBILE_GUI.SetActive(true);
@@ -962,7 +962,7 @@ void Update () {
 			
 			if (Physics.Raycast (ray10,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_CLOSED_QUIT){
-		   		 	AudioSource.PlayClipAtPoint(SMS, new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z));
+		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
 					
 					TAXI_WIN_CLOSED.SetActive(false);

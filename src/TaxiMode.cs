@@ -70,7 +70,7 @@ public class TaxiMode : MonoBehaviour
 					renderer.material.color = Color.white;
 				}
 				// The click sound is played at the position of the Cameras transform.
-				AudioSource.PlayClipAtPoint (Click, new Vector3 (Cameras.transform.position.x, Cameras.transform.position.y, Cameras.transform.position.z));
+				AudioSource.PlayClipAtPoint (Click, Cameras.transform.position);
 				if (!taxi_Control)
 				{
 					taxi_mode1.SetActive (false);

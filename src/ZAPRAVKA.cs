@@ -51,7 +51,7 @@ public class ZAPRAVKA : MonoBehaviour
 			Ray myRay = Camera.main.ScreenPointToRay (Input.mousePosition);
 			if (Physics.Raycast (myRay, out hit) && hit.collider.gameObject == ZAPRAVKA_WIN_CLOSED_OK)
 			{
-				AudioSource.PlayClipAtPoint (ENGINE, new Vector3 (Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+				AudioSource.PlayClipAtPoint (ENGINE, Camera.main.transform.position);
 				ZAPRAVKA_WIN_CLOSED.SetActive (false);
 				MOBILE_GUI.SetActive (true);
 				WAYPOINTS_SYSTEM.SetActive (true);
@@ -84,7 +84,7 @@ public class ZAPRAVKA : MonoBehaviour
 				Ray myRay = Camera.main.ScreenPointToRay (Input.mousePosition);
 				if (Physics.Raycast (myRay, out hit) && hit.collider.gameObject == ZAPRAVKIA_QUIT)
 				{
-					AudioSource.PlayClipAtPoint (ENGINE, new Vector3 (Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+					AudioSource.PlayClipAtPoint (ENGINE, Camera.main.transform.position);
 					ZAPRAVKIA_WIN.SetActive (false);
 					MOBILE_GUI.SetActive (true);
 					WAYPOINTS_SYSTEM.SetActive (true);
@@ -100,7 +100,7 @@ public class ZAPRAVKA : MonoBehaviour
 				// with OIL_COST 18 leaves 12 after the click.
 				if (Physics.Raycast (myRay, out hit) && hit.collider.gameObject == ZAPRAVKIA_FILL && TAXI_AI.MONEY >= OIL_COST && TAXI_AI.FUEL < 100)
 				{
-					AudioSource.PlayClipAtPoint (ENGINE, new Vector3 (Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
+					AudioSource.PlayClipAtPoint (ENGINE, Camera.main.transform.position);
 					TAXI_AI.MONEY = TAXI_AI.MONEY - OIL_COST;
 					// This class never clears BUY_OIL.
 					BUY_OIL = 1;
