@@ -29,7 +29,7 @@ public class CARSHOP : MonoBehaviour
     private int car_list;
 	private int car_move;
     public static int in_shop;
-    private int buy_may;
+    private int buy_blocked;
 	private RaycastHit hit ;
     void Start() 
 	{
@@ -110,7 +110,7 @@ public class CARSHOP : MonoBehaviour
 				if (Input.GetMouseButtonUp(0))
 				{
 					Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-					if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == BUY_BUTTON1 & buy_may == 0 & !NEED_LEVEL.activeSelf & car_list != TAXI_AI.CURRENT_CAR )
+					if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == BUY_BUTTON1 & buy_blocked == 0 & !NEED_LEVEL.activeSelf & car_list != TAXI_AI.CURRENT_CAR )
 					{ 
 						AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 						TAXI_AI.ENGINE_START_DELAY = 0;
@@ -303,7 +303,7 @@ public class CARSHOP : MonoBehaviour
 					{
 						AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 						car_list++;
-						buy_may = 1;
+						buy_blocked = 1;
 					}
 				}	
 			
@@ -311,7 +311,7 @@ public class CARSHOP : MonoBehaviour
 				{
 					AudioSource.PlayClipAtPoint(ENGINE,Camera.main.transform.position);
 					car_list--;			
-					buy_may = 1;
+					buy_blocked = 1;
 				}
 			}
 		}
@@ -369,12 +369,12 @@ public class CARSHOP : MonoBehaviour
 					}
 					if(TAXI_AI.MONEY < 2500)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 2)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
@@ -412,18 +412,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 5000)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 4)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
@@ -461,18 +461,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 8500)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 7)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
@@ -510,18 +510,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 12000)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else if(TAXI_AI.CURRENT_LEVEL > 9)
 					{
-							buy_may = 0;
+							buy_blocked = 0;
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 			    	if(TAXI_AI.CURRENT_CAR == 5)
@@ -556,18 +556,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 15500)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 12)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
@@ -605,18 +605,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 20000)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 14)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
@@ -654,18 +654,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 28000)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 17)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
@@ -703,18 +703,18 @@ public class CARSHOP : MonoBehaviour
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						NEED_LEVEL.SetActive(false);
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);
 					}
 					if(TAXI_AI.MONEY < 35000)
 					{
-						buy_may = 1;
+						buy_blocked = 1;
 						BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.3f);
 					}
 					else
 					{
-						buy_may = 0;
+						buy_blocked = 0;
 						if(TAXI_AI.CURRENT_LEVEL > 19)
 						{
 							BUY_BUTTON.GetComponent<TextMesh>().color = new Color(0,223,255,0.9f);

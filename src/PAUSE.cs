@@ -31,7 +31,7 @@ public class PAUSE : MonoBehaviour
 	/// <summary>
 	/// Cached result of the 15-frame check: 1 lets a click pause the game, 0 blocks it.
 	/// </summary>
-	private int mb;
+	private int can_pause;
 	
 	void OnGUI()
 	{	
@@ -58,12 +58,12 @@ public class PAUSE : MonoBehaviour
 		if(ZAPRAVKA.in_station == 0 & CARSHOP.in_shop == 0 & TAXI_AI.CLIENT_ESC == 0 & TAXI_AI.COMPLETE_WIN == 0 & TAXI_SERVICE.in_service == 0 & HOME.in_home <= 0)
 		{
 		renderer.material.color = Color.white;
-		mb = 1;
+		can_pause = 1;
 		}
 		else
 		{
 		renderer.material.color = Color.gray;
-		mb = 0;
+		can_pause = 0;
 		}
 		}
 		
@@ -72,9 +72,9 @@ public class PAUSE : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray,out hit))
 		{
-		// The PAUSE_GAME and mb checks stop a click from pausing twice or pausing while blocked;
-		// the return ends the frame so later blocks do not act on the same click.
-		if(hit.collider.gameObject == this.gameObject & PAUSE_GAME == 0 & mb == 1)
+		// The PAUSE_GAME and can_pause checks stop a click from pausing twice or pausing while
+		// blocked; the return ends the frame so later blocks do not act on the same click.
+		if(hit.collider.gameObject == this.gameObject & PAUSE_GAME == 0 & can_pause == 1)
 			{
 			PAUSE_WINDOW.SetActive (true);
 			// With timeScale at 0, deltaTime-driven logic stops while Update and input keep

@@ -33,7 +33,7 @@ public class TAXI_AI : MonoBehaviour {
 	public static int TIME_BONUS_SCORE;
 	
 	
-	float KK;
+	float TIMER_ROWS;
 	int TOTAL;
 	int XP_ADD;
 	int ROAD_MONEY;
@@ -219,7 +219,7 @@ public class TAXI_AI : MonoBehaviour {
 		COMPLETE_TAXI = 1;
 		WEATHER_STATUS = 0;
 		Application.targetFrameRate = 50;
-		FF = PlayerPrefs.GetInt("START");
+		TUTORIAL_SHOWN = PlayerPrefs.GetInt("START");
 		
 	}
 	
@@ -235,7 +235,7 @@ public class TAXI_AI : MonoBehaviour {
 	
 	RaycastHit hit;
 	
-	int FF;
+	int TUTORIAL_SHOWN;
 	
 	void Update () {
 		
@@ -398,7 +398,7 @@ public class TAXI_AI : MonoBehaviour {
 				TIME_BONUS_ACTIVE = 0;
 				AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
 				Check = 0;
-				KK = 0;
+				TIMER_ROWS = 0;
 				TaxiMode.taxi_Control = false;
 				ROAD_TYPE_1.SetActive(false);
 				ROAD_TYPE_2.SetActive(false);
@@ -440,8 +440,8 @@ public class TAXI_AI : MonoBehaviour {
 		else{AMBIENT_DAY.SetActive(false); AMBIENT_NIGHT.SetActive(false); AMBIENT_DAY2.SetActive(true);}
 		
 		if (Time.frameCount %25 == 0){
-			if (FF == 0){
-				FF = 1;
+			if (TUTORIAL_SHOWN == 0){
+				TUTORIAL_SHOWN = 1;
 				WAYPOINTS.SetActive(false);
 				MOBILE_GUI.SetActive(false);
 				FIRTS.SetActive(true);
@@ -491,12 +491,12 @@ public class TAXI_AI : MonoBehaviour {
 			if (COMPLETE_WIN == 1){
 				if(TIME_BONUS_ACTIVE == 1){TIME_BONUS_COST.GetComponent<TextMesh>().text = TIME_BONUS_SCORE+" $";}
 				
-				KK += Time.deltaTime*30;
+				TIMER_ROWS += Time.deltaTime*30;
 				
-				if (KK > 1 && !CLIENT_STATUS_OBJ.activeInHierarchy){CLIENT_STATUS_OBJ.SetActive(true);}
-				if (KK > 2 && !TIME_OBJ.activeInHierarchy){TIME_OBJ.SetActive(true);}
-				if (KK > 3 && !XP_OBJ.activeInHierarchy){XP_OBJ.SetActive(true);}
-				if (KK > 4 && !TOTAL_OBJ.activeInHierarchy){TOTAL_OBJ.SetActive(true);}
+				if (TIMER_ROWS > 1 && !CLIENT_STATUS_OBJ.activeInHierarchy){CLIENT_STATUS_OBJ.SetActive(true);}
+				if (TIMER_ROWS > 2 && !TIME_OBJ.activeInHierarchy){TIME_OBJ.SetActive(true);}
+				if (TIMER_ROWS > 3 && !XP_OBJ.activeInHierarchy){XP_OBJ.SetActive(true);}
+				if (TIMER_ROWS > 4 && !TOTAL_OBJ.activeInHierarchy){TOTAL_OBJ.SetActive(true);}
 				
 				if (Check == 0){
 				Check = 1;
@@ -605,38 +605,38 @@ public class TAXI_AI : MonoBehaviour {
 					WIN_ALPHA = 0;
 				}
 				
-				if (TOD_Sky.HOUR > 6 && TOD_Sky.HOUR < 22){RR = Random.Range(0,100);}
-				else{RR = Random.Range(0,200);}
+				if (TOD_Sky.HOUR > 6 && TOD_Sky.HOUR < 22){CLIENT_RND = Random.Range(0,100);}
+				else{CLIENT_RND = Random.Range(0,200);}
 				
-				if(RR == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 				}
-				if(RR == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS2, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS3, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS4, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS5, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS6, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS7, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS8, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS9, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
-				if(RR == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
+				if(CLIENT_RND == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0){
 				GameObject CLONE = Instantiate(PASSENEGRS10, new Vector3(-99.597f,10.179f, -9.949f), transform.rotation) as GameObject; CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
 				COMPLETE_TAXI = 0; new_CLIENT_SMS = 5; AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);}
 			}
@@ -659,7 +659,7 @@ public class TAXI_AI : MonoBehaviour {
 	int TAKSIST14;
 	int TAKSIST15;
 	
-	int RR;
+	int CLIENT_RND;
 	
 	public static int TAXI_BUYED;
 	

@@ -17,7 +17,7 @@ public class TAXI_AI_RU : MonoBehaviour
     public AudioClip THIEF_SND;
     public GameObject TIME_BONUS_OBJ;
     public static int TIME_BONUS_ACTIVE, TIME_BONUS_SCORE;
-    private float KK;
+    private float TIMER_ROWS;
     private int TOTAL;
     private int XP_ADD;
     private int ROAD_MONEY;
@@ -52,7 +52,7 @@ public class TAXI_AI_RU : MonoBehaviour
     public static float ALPHA2;
     public GameObject ALPHA_WIN;
     public static float ALPHA_WIN2;
-    private int RR;
+    private int CLIENT_RND;
     public static int TAXI_BUYED;
     public static int MONEY, CURRENT_CAR, FUEL, CURRENT_LEVEL;
     public GameObject MONEYS, FUEL_TEXT, TIME, NEW_OPLATA, NEW_OPLATA_TEXT;
@@ -67,7 +67,7 @@ public class TAXI_AI_RU : MonoBehaviour
     public static int ADD_NASTROY;
     public static int WIN_GAME;
     private RaycastHit hit;
-    private int FF;
+    private int TUTORIAL_SHOWN;
     public Vignetting PCSCRIPT;
     public GameObject TRAFFIC_LOW, TRAFFIC_MED, TRAFFIC_HIGH;
     public GameObject FIRTS, FIRTS_OKAY;
@@ -198,7 +198,7 @@ public class TAXI_AI_RU : MonoBehaviour
         COMPLETE_WIN = 0;
         new_CLIENT_SMS = 0;
         COMPLETE_TAXI = 1;
-        FF = PlayerPrefs.GetInt("START");
+        TUTORIAL_SHOWN = PlayerPrefs.GetInt("START");
         Application.targetFrameRate = 45;
 
     }
@@ -209,8 +209,8 @@ public class TAXI_AI_RU : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.gameObject == FIRTS_OKAY)
                 {
@@ -227,8 +227,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
 
                 if (hit.collider.gameObject == WIN_GAME_OK)
@@ -307,8 +307,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
 
                 if (hit.collider.gameObject == CLIENT_ESCAPE_OK)
@@ -328,8 +328,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.gameObject == THIED_WINDOW_OK)
                 {
@@ -346,8 +346,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
 
                 if (hit.collider.gameObject == BENZIN_OK)
@@ -365,8 +365,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.gameObject == THIEF_WIN_OK)
                 {
@@ -395,8 +395,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.gameObject == THIEF_DONE_OK)
                 {
@@ -417,15 +417,15 @@ public class TAXI_AI_RU : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray2, out hit))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.gameObject == TAXI_COMPLETE_OK)
                 {
                     TAXI_AI.TIME_BONUS_ACTIVE = 0;
                     AudioSource.PlayClipAtPoint(OK_SOUND, Camera.main.transform.position);
                     Check = 0;
-                    KK = 0;
+                    TIMER_ROWS = 0;
                     TaxiMode.taxi_Control = false;
                     ROAD_TYPE_1.SetActive(false);
                     ROAD_TYPE_2.SetActive(false);
@@ -479,9 +479,9 @@ public class TAXI_AI_RU : MonoBehaviour
         if (Time.frameCount % 25 == 0)
         {
 
-            if (FF == 0)
+            if (TUTORIAL_SHOWN == 0)
             {
-                FF = 1;
+                TUTORIAL_SHOWN = 1;
                 WAYPOINTS.SetActive(false);
                 MOBILE_GUI.SetActive(false);
                 FIRTS.SetActive(true);
@@ -613,12 +613,12 @@ public class TAXI_AI_RU : MonoBehaviour
                     TIME_BONUS_COST.GetComponent<TextMesh>().text = TIME_BONUS_SCORE + " $";
                 }
 
-                KK += Time.deltaTime * 30;
+                TIMER_ROWS += Time.deltaTime * 30;
 
-                if (KK > 1 && CLIENT_STATUS_OBJ.activeInHierarchy == false)  {   CLIENT_STATUS_OBJ.SetActive(true);  }
-                if (KK > 2 && TIME_OBJ.activeInHierarchy == false)           {   TIME_OBJ.SetActive(true);  }
-                if (KK > 3 && XP_OBJ.activeInHierarchy == false)             {   XP_OBJ.SetActive(true);  }
-                if (KK > 4 && TOTAL_OBJ.activeInHierarchy == false)          {   TOTAL_OBJ.SetActive(true);  }
+                if (TIMER_ROWS > 1 && CLIENT_STATUS_OBJ.activeInHierarchy == false)  {   CLIENT_STATUS_OBJ.SetActive(true);  }
+                if (TIMER_ROWS > 2 && TIME_OBJ.activeInHierarchy == false)           {   TIME_OBJ.SetActive(true);  }
+                if (TIMER_ROWS > 3 && XP_OBJ.activeInHierarchy == false)             {   XP_OBJ.SetActive(true);  }
+                if (TIMER_ROWS > 4 && TOTAL_OBJ.activeInHierarchy == false)          {   TOTAL_OBJ.SetActive(true);  }
 
 
 
@@ -815,14 +815,14 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (TOD_Sky.HOUR > 6 && TOD_Sky.HOUR < 22)
                 {
-                    RR = UnityEngine.Random.Range(0, 100);
+                    CLIENT_RND = UnityEngine.Random.Range(0, 100);
                 }
                 else
                 {
-                    RR = UnityEngine.Random.Range(0, 200);
+                    CLIENT_RND = UnityEngine.Random.Range(0, 200);
                 }
 
-                if (RR == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
@@ -831,7 +831,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS2, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -841,7 +841,7 @@ public class TAXI_AI_RU : MonoBehaviour
                 }
 
 
-                if (RR == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS3, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -850,7 +850,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS4, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -859,7 +859,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS5, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -868,7 +868,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS6, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -877,7 +877,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS7, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -886,7 +886,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS8, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -895,7 +895,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS9, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
@@ -904,7 +904,7 @@ public class TAXI_AI_RU : MonoBehaviour
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
                 }
 
-                if (RR == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
+                if (CLIENT_RND == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
                     GameObject TAKSI_N = Instantiate(PASSENEGRS10, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
                     TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);

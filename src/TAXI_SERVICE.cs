@@ -305,9 +305,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray2,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_STAT_QUIT){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					TAXI_WIN.SetActive(true);
@@ -319,9 +319,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray5 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray5,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_FIND_BACK){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					BUYED_ICON.SetActive(false);
@@ -337,9 +337,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray6 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray6,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_RIGHT && LIST<15){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					LIST=LIST+1;
@@ -353,9 +353,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray7 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray7,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_LEFT && LIST>1){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					LIST=LIST-1;
@@ -367,9 +367,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray8 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray8,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==HIRE_TEXT){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
@@ -854,9 +854,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray3 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray3,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_FIND){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					MOBILE_GUI.SetActive(false);
@@ -882,9 +882,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray4 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray4,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_FIND_CLOSED_BACK){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
@@ -896,9 +896,9 @@ void Update () {
 		}
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray11 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray11,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_CLOSED_BUY){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
@@ -919,9 +919,9 @@ void Update () {
 		}
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray12 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray12,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_CLOSED_NEED_QUIT){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
@@ -939,9 +939,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray9 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray9,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==BUTTON_QUIT){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					TAXI_WIN.SetActive(false);
@@ -958,9 +958,9 @@ void Update () {
 		
 		
 		if (Input.GetMouseButtonUp (0)){
-			var ray10 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast (ray10,out hit)){
+			if (Physics.Raycast (ray,out hit)){
 		   	 	if(hit.collider.gameObject==TAXI_WIN_CLOSED_QUIT){
 		   		 	AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
 					
