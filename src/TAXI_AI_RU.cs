@@ -551,8 +551,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                     if (thief_tutorial == 0)
                     {
-                        GameObject TAKSI_N = Instantiate(POLICE_PREFAB, new Vector3(-95.92651f, 10.06431f, 71.81604f), transform.rotation) as GameObject;
-                        TAKSI_N.transform.eulerAngles = new Vector3(90, 178.9734f, 0);
+                        GameObject CLONE = Instantiate(POLICE_PREFAB, new Vector3(-95.92651f, 10.06431f, 71.81604f), transform.rotation) as GameObject;
+                        CLONE.transform.eulerAngles = new Vector3(90, 178.9734f, 0);
                         
                         ALPHA2 = 1;
                         thief_tutorial = 1;
@@ -824,8 +824,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 1 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, 211.4745f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -833,8 +833,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 2 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS2, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS2, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -843,8 +843,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 3 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS3, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS3, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -852,8 +852,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 4 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS4, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS4, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -861,8 +861,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 5 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS5, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS5, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -870,8 +870,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 6 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS6, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS6, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -879,8 +879,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 7 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS7, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS7, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -888,8 +888,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 8 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS8, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS8, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -897,8 +897,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 9 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS9, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS9, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
@@ -906,8 +906,8 @@ public class TAXI_AI_RU : MonoBehaviour
 
                 if (CLIENT_RND == 10 && TaxiMode.taxi_Control && CLIENT_ESC == 0 && COMPLETE_WIN == 0)
                 {
-                    GameObject TAKSI_N = Instantiate(PASSENEGRS10, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
-                    TAKSI_N.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
+                    GameObject CLONE = Instantiate(PASSENEGRS10, new Vector3(-99.597f, 10.179f, -9.949f), transform.rotation) as GameObject;
+                    CLONE.transform.eulerAngles = new Vector3(0, -148.5255f, 0);
                     COMPLETE_TAXI = 0;
                     new_CLIENT_SMS = 5f;
                     AudioSource.PlayClipAtPoint(SMS, Camera.main.transform.position);
